@@ -1,3 +1,5 @@
+using LuaInterface;
+
 /// <summary>
 /// Binds the TypeWriter component to the Lua class "TypeWriter". Methods go in the first table and
 /// get/set pairs in the second. BaseMeshEffect is named as the parent type.

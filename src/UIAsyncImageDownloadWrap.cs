@@ -1,3 +1,5 @@
+using LuaInterface;
+
 /// <summary>
 /// Exposes UIAsyncImageDownload to Lua with two image-loading methods and no fields. MonoBehaviour
 /// is named as the parent type.

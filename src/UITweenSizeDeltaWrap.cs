@@ -1,3 +1,5 @@
+using LuaInterface;
+
 /// <summary>
 /// Lua binding for UITweenSizeDelta. It adds only the from and to sizes, on top of what UITween
 /// already exposes.

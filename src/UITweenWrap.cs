@@ -1,3 +1,5 @@
+using LuaInterface;
+
 /// <summary>
 /// Lua binding for the UITween component: the shared tween settings, start, reset and running
 /// state. Derived wraps such as UITweenSizeDeltaWrap register it as their base.

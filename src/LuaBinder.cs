@@ -1,0 +1,13 @@
+using System;
+
+/// <summary>
+/// Registers every wrap in the build into Lua. A base class's wrap comes before its subclasses'.
+/// </summary>
+public static class LuaBinder
+{
+	public static void Bind(IntPtr L)
+	{
+		ConstWrap.Register(L);
+		GameManagerWrap.Register(L);
+	}
+}

@@ -1,0 +1,257 @@
+// Engine stand-in: Transform and RectTransform. Positions compose through the parents' position
+// and scale; rotation is kept as Euler angles and does not turn children.
+using System.Collections;
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+	public class Transform : Component, IEnumerable
+	{
+		Transform parentTransform;
+		List<Transform> children = new List<Transform>();
+		public Vector3 localPosition;
+		public Vector3 localScale = Vector3.one;
+		public Vector3 localEulerAngles;
+
+		internal List<Transform> Children()
+		{
+			return new List<Transform>(children);
+		}
+
+		public Transform parent
+		{
+			get { return parentTransform; }
+			set { SetParent(value, true); }
+		}
+
+		public void SetParent(Transform p)
+		{
+			SetParent(p, true);
+		}
+
+		public void SetParent(Transform p, bool worldPositionStays)
+		{
+			if (ReferenceEquals(p, parentTransform))
+			{
+				return;
+			}
+			Vector3 world = position;
+			Engine.ChangeActivation(gameObject, delegate { AttachTo(p); });
+			if (worldPositionStays)
+			{
+				position = world;
+			}
+		}
+
+		internal void AttachTo(Transform p)
+		{
+			if (parentTransform != null)
+			{
+				parentTransform.children.Remove(this);
+			}
+			parentTransform = p;
+			if (p != null)
+			{
+				p.children.Add(this);
+			}
+		}
+
+		internal void MoveTo(Transform other)
+		{
+			other.localPosition = localPosition;
+			other.localScale = localScale;
+			other.localEulerAngles = localEulerAngles;
+			other.children = children;
+			foreach (Transform c in children)
+			{
+				c.parentTransform = other;
+			}
+			Transform p = parentTransform;
+			if (p != null)
+			{
+				p.children[p.children.IndexOf(this)] = other;
+			}
+			other.parentTransform = p;
+			children = new List<Transform>();
+			parentTransform = null;
+		}
+
+		internal override Component CloneTo(GameObject go)
+		{
+			Transform t = (Transform)base.CloneTo(go);
+			t.parentTransform = null;
+			t.children = new List<Transform>();
+			return t;
+		}
+
+		public Vector3 lossyScale
+		{
+			get { return parentTransform == null ? localScale : Vector3.Scale(parentTransform.lossyScale, localScale); }
+		}
+
+		public Vector3 position
+		{
+			get { return parentTransform == null ? localPosition : parentTransform.position + Vector3.Scale(parentTransform.lossyScale, localPosition); }
+			set
+			{
+				if (parentTransform == null)
+				{
+					localPosition = value;
+					return;
+				}
+				Vector3 s = parentTransform.lossyScale;
+				Vector3 d = value - parentTransform.position;
+				localPosition = new Vector3(s.x == 0 ? 0 : d.x / s.x, s.y == 0 ? 0 : d.y / s.y, s.z == 0 ? 0 : d.z / s.z);
+			}
+		}
+
+		public Vector3 eulerAngles
+		{
+			get { return parentTransform == null ? localEulerAngles : parentTransform.eulerAngles + localEulerAngles; }
+			set { localEulerAngles = parentTransform == null ? value : value - parentTransform.eulerAngles; }
+		}
+
+		public Quaternion rotation
+		{
+			get { return Quaternion.Euler(eulerAngles); }
+			set { eulerAngles = value.eulerAngles; }
+		}
+
+		public Quaternion localRotation
+		{
+			get { return Quaternion.Euler(localEulerAngles); }
+			set { localEulerAngles = value.eulerAngles; }
+		}
+
+		public void Translate(Vector3 d)
+		{
+			position += d;
+		}
+
+		public int childCount
+		{
+			get { return children.Count; }
+		}
+
+		public Transform GetChild(int i)
+		{
+			return children[i];
+		}
+
+		public Transform root
+		{
+			get { return parentTransform == null ? this : parentTransform.root; }
+		}
+
+		/// <summary>Finds a child by name, or a descendant by a path such as "a/b".</summary>
+		public Transform Find(string path)
+		{
+			Transform t = this;
+			foreach (string part in path.Split('/'))
+			{
+				Transform found = null;
+				foreach (Transform c in t.children)
+				{
+					if (c.name == part)
+					{
+						found = c;
+						break;
+					}
+				}
+				if (found == null)
+				{
+					return null;
+				}
+				t = found;
+			}
+			return t;
+		}
+
+		public Transform FindChild(string path)
+		{
+			return Find(path);
+		}
+
+		public bool IsChildOf(Transform p)
+		{
+			for (Transform t = this; t != null; t = t.parentTransform)
+			{
+				if (t == p)
+				{
+					return true;
+				}
+			}
+			return false;
+		}
+
+		public int GetSiblingIndex()
+		{
+			return parentTransform == null ? 0 : parentTransform.children.IndexOf(this);
+		}
+
+		public void SetSiblingIndex(int i)
+		{
+			if (parentTransform != null)
+			{
+				parentTransform.children.Remove(this);
+				parentTransform.children.Insert(Mathf.Clamp(i, 0, parentTransform.children.Count), this);
+			}
+		}
+
+		public void SetAsLastSibling()
+		{
+			SetSiblingIndex(int.MaxValue);
+		}
+
+		public void SetAsFirstSibling()
+		{
+			SetSiblingIndex(0);
+		}
+
+		public IEnumerator GetEnumerator()
+		{
+			return Children().GetEnumerator();
+		}
+
+		protected override void OnDestroyObject()
+		{
+			Destroy(gameObject);
+		}
+	}
+
+	public class RectTransform : Transform
+	{
+		public Vector2 sizeDelta = new Vector2(100, 100);
+		public Vector2 anchorMin = new Vector2(0.5f, 0.5f);
+		public Vector2 anchorMax = new Vector2(0.5f, 0.5f);
+		public Vector2 pivot = new Vector2(0.5f, 0.5f);
+
+		public Vector2 anchoredPosition
+		{
+			get { return localPosition; }
+			set { localPosition = new Vector3(value.x, value.y, localPosition.z); }
+		}
+
+		public Rect rect
+		{
+			get { return new Rect(-pivot.x * sizeDelta.x, -pivot.y * sizeDelta.y, sizeDelta.x, sizeDelta.y); }
+		}
+
+		public void SetSizeWithCurrentAnchors(RectTransform.Axis axis, float size)
+		{
+			if (axis == Axis.Horizontal)
+			{
+				sizeDelta.x = size;
+			}
+			else
+			{
+				sizeDelta.y = size;
+			}
+		}
+
+		public enum Axis
+		{
+			Horizontal, Vertical
+		}
+	}
+}
