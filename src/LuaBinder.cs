@@ -9,5 +9,8 @@ public static class LuaBinder
 	{
 		ConstWrap.Register(L);
 		GameManagerWrap.Register(L);
+		LuaDelegateWrap.Register(L);
+		TableUtilWrap.Register(L);
+		UtilsWrap.Register(L);
 	}
 }

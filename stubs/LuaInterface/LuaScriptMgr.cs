@@ -102,6 +102,23 @@ namespace LuaInterface
 				state.Pop(1);
 				return null;
 			}
+			return CallChunk();
+		}
+
+		/// <summary>Runs a chunk of Lua code; a Lua error is logged, never lost.</summary>
+		public object[] DoString(string code)
+		{
+			if (state.LoadString(code, "chunk") != LuaStatus.OK)
+			{
+				UnityEngine.Debug.LogError(state.ToString(-1, false));
+				state.Pop(1);
+				return null;
+			}
+			return CallChunk();
+		}
+
+		object[] CallChunk()
+		{
 			LuaFunction chunk = new LuaFunction(this, state.Ref(LuaRegistry.Index));
 			object[] results = chunk.Call();
 			state.Unref(LuaRegistry.Index, chunk.reference);

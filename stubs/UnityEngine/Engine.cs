@@ -215,7 +215,7 @@ namespace UnityEngine
 		OSXEditor = 0, OSXPlayer = 1, WindowsPlayer = 2, WindowsEditor = 7, IPhonePlayer = 8, Android = 11, LinuxPlayer = 13, LinuxEditor = 16
 	}
 
-	public static class Application
+	public static partial class Application
 	{
 		public static RuntimePlatform platform = RuntimePlatform.LinuxEditor;
 		public static string dataPath = "";

@@ -1,0 +1,116 @@
+// Engine stand-in: assets that hold their data and are never drawn or heard (AudioClip, Camera,
+// AssetBundle reading named assets from files in a folder).
+using System;
+using System.IO;
+
+namespace UnityEngine
+{
+	public sealed class AudioClip : Object
+	{
+		float[] data = new float[0];
+		public int channels { get; private set; }
+		public int frequency { get; private set; }
+
+		public int samples
+		{
+			get { return channels == 0 ? 0 : data.Length / channels; }
+		}
+
+		public float length
+		{
+			get { return frequency == 0 ? 0 : (float)samples / frequency; }
+		}
+
+		public static AudioClip Create(string name, int lengthSamples, int channels, int frequency, bool stream)
+		{
+			AudioClip clip = new AudioClip();
+			clip.name = name;
+			clip.channels = channels;
+			clip.frequency = frequency;
+			clip.data = new float[lengthSamples * channels];
+			return clip;
+		}
+
+		public bool SetData(float[] values, int offsetSamples)
+		{
+			Array.Copy(values, 0, data, offsetSamples * channels, Math.Min(values.Length, data.Length - offsetSamples * channels));
+			return true;
+		}
+
+		public bool GetData(float[] values, int offsetSamples)
+		{
+			Array.Copy(data, offsetSamples * channels, values, 0, Math.Min(values.Length, data.Length - offsetSamples * channels));
+			return true;
+		}
+	}
+
+	public class Camera : Behaviour
+	{
+		public bool orthographic = true;
+		public float orthographicSize = 5;
+		public float fieldOfView = 60;
+		public int cullingMask = -1;
+		public float depth;
+
+		public static Camera main
+		{
+			get { return FindObjectOfType<Camera>(); }
+		}
+	}
+
+	/// <summary>A bundle is a folder: each asset is a file named after it.</summary>
+	public class AssetBundle : Object
+	{
+		internal string folder;
+
+		public static AssetBundle LoadFromFile(string path)
+		{
+			if (!Directory.Exists(path))
+			{
+				return null;
+			}
+			AssetBundle bundle = new AssetBundle();
+			bundle.folder = path;
+			bundle.name = Path.GetFileName(path);
+			return bundle;
+		}
+
+		public bool Contains(string name)
+		{
+			return Directory.GetFiles(folder, name + ".*").Length > 0 || File.Exists(Path.Combine(folder, name));
+		}
+
+		/// <summary>A GameObject asset is a blank object of that name (the art is not here); a
+		/// TextAsset holds the file's text and bytes.</summary>
+		public Object LoadAsset(string name, Type type)
+		{
+			if (!Contains(name))
+			{
+				return null;
+			}
+			if (type == typeof(TextAsset))
+			{
+				string[] files = Directory.GetFiles(folder, name + ".*");
+				string file = files.Length > 0 ? files[0] : Path.Combine(folder, name);
+				TextAsset text = new TextAsset();
+				text.name = name;
+				text.bytes = File.ReadAllBytes(file);
+				text.text = File.ReadAllText(file);
+				return text;
+			}
+			GameObject go = new GameObject(name);
+			go.SetActive(false);
+			return go;
+		}
+
+		public T LoadAsset<T>(string name) where T : Object
+		{
+			return LoadAsset(name, typeof(T)) as T;
+		}
+
+		public void Unload(bool unloadAllLoadedObjects)
+		{
+			Destroy(this);
+		}
+	}
+}
