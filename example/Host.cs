@@ -5,7 +5,7 @@ using UnityEngine;
 
 /// <summary>
 /// The host's part of the start, which the engine does from the scene: it builds the objects that
-/// the code looks up, points the paths at DIR and runs frames. GameManager does the rest.
+/// the code looks up (the SDK callback children among them), points the paths at DIR and runs frames. GameManager does the rest.
 /// </summary>
 public static class Host
 {
@@ -20,7 +20,22 @@ public static class Host
 		Directory.CreateDirectory(Application.persistentDataPath);
 		GameObject go = new GameObject("GameManager");
 		go.AddComponent<Utils>();
+		go.AddComponent<NativeNotificationManager>();
+		Entry<CaltanoSDK>(go, "SdkAndroidCallbackEntry");
+		Entry<CaltanoSDK>(go, "SdkIosCallbackEntry");
+		Entry<R2SDK>(go, "R2SdkAndroidCallbackEntry");
+		Entry<R2SDK>(go, "R2SdkIosCallbackEntry");
+		Entry<HWSDK>(go, "HWSdkAndroidCallbackEntry");
+		Entry<HWSDK>(go, "HWSdkIosCallbackEntry");
 		return go.AddComponent<GameManager>();
+	}
+
+	/// <summary>A child that receives an SDK's native messages by method name.</summary>
+	static void Entry<T>(GameObject parent, string name) where T : Component
+	{
+		GameObject entry = new GameObject(name);
+		entry.transform.SetParent(parent.transform, false);
+		entry.AddComponent<T>();
 	}
 
 	public static int Main(string[] args)

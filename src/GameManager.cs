@@ -155,7 +155,19 @@ public class GameManager : MonoBehaviour
 		lateMessages.Enqueue(msg);
 	}
 
+	/// <summary>Sets Const.fcmInit once Firebase has checked its dependencies.</summary>
 	public void InitializeFirebase()
 	{
+		StartCoroutine(WaitFirebase(Firebase.FirebaseApp.CheckAndFixDependenciesAsync()));
+	}
+
+	IEnumerator WaitFirebase(Task<Firebase.DependencyStatus> check)
+	{
+		while (!check.IsCompleted)
+		{
+			yield return null;
+		}
+		Const.fcmInit = check.Status == TaskStatus.RanToCompletion && check.Result == Firebase.DependencyStatus.Available;
+		LogUtil.GetInstance().WriteGame("Firebase: " + (Const.fcmInit ? "ready" : "unavailable"));
 	}
 }

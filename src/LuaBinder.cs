@@ -7,9 +7,14 @@ public static class LuaBinder
 {
 	public static void Bind(IntPtr L)
 	{
+		CaltanoSDKWrap.Register(L);
 		ConstWrap.Register(L);
 		GameManagerWrap.Register(L);
+		R2SDKWrap.Register(L);
+		HWSDKWrap.Register(L);
 		LuaDelegateWrap.Register(L);
+		NativeNotificationManagerWrap.Register(L);
+		SDKHelperWrap.Register(L);
 		TableUtilWrap.Register(L);
 		UtilsWrap.Register(L);
 	}

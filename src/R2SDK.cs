@@ -236,7 +236,7 @@ public class R2SDK : MonoBehaviour {
 	
 	void on_relogin_success(string _msg){
 		LogUtil.GetInstance().WriteGame("on_relogin_success : "+_msg);
-		LuaFun.Call("R2.OnReloginFailed",_msg);
+		LuaFun.Call("R2.OnReloginSuccess",_msg);
 	}
 	
 	void on_relogin_failed(string _msg){

@@ -66,7 +66,7 @@ public class StartTests
 			function Try(code) local ok, e = pcall(load(code)); return tostring(e) end"))
 		{
 			Assert.Equal("true", g.Lua("Try", "return rawequal(G.gameObject:GetComponent('GameManager'), G)"));
-			Assert.Equal("1.0", g.Lua("Try", "return G.transform.childCount + G.gameObject.transform.localScale.x"));
+			Assert.Equal("R2SdkIosCallbackEntry 1.0", g.Lua("Try", "return G.transform:Find('R2SdkIosCallbackEntry').name .. ' ' .. G.gameObject.transform.localScale.x"));
 			g.Lua("Try", "G.gameObject:SetActive(false)");
 			Assert.False(g.gm.gameObject.activeSelf);
 		}
