@@ -7,6 +7,8 @@ public static class LuaBinder
 {
 	public static void Bind(IntPtr L)
 	{
+		AudioManagerWrap.Register(L);
+		AudioSourceAgentWrap.Register(L);
 		CaltanoSDKWrap.Register(L);
 		ConstWrap.Register(L);
 		GameManagerWrap.Register(L);

@@ -114,3 +114,60 @@ namespace UnityEngine
 		}
 	}
 }
+
+namespace UnityEngine
+{
+	/// <summary>A speaker that keeps its play state, clip, volume and time; nothing is heard.</summary>
+	public sealed class AudioSource : Behaviour
+	{
+		public AudioClip clip;
+		public float volume = 1;
+		public bool loop;
+		public bool mute;
+		public float time;
+		public bool playOnAwake;
+		bool playing;
+
+		public bool isPlaying
+		{
+			get { return playing; }
+		}
+
+		public void Play()
+		{
+			playing = clip != null;
+			time = 0;
+		}
+
+		public void Stop()
+		{
+			playing = false;
+			time = 0;
+		}
+
+		public void Pause()
+		{
+			playing = false;
+		}
+
+		void Update()
+		{
+			if (!playing)
+			{
+				return;
+			}
+			time += Time.deltaTime;
+			if (time >= clip.length)
+			{
+				if (loop && clip.length > 0)
+				{
+					time %= clip.length;
+				}
+				else
+				{
+					Stop();
+				}
+			}
+		}
+	}
+}
