@@ -40,15 +40,38 @@ public static class Host
 
 	public static int Main(string[] args)
 	{
-		if (args.Length < 1)
+		if (args.Length < 1 || (args[0] == "--server" && args.Length < 2))
 		{
-			Console.Error.WriteLine("usage: example DIR [SECONDS]");
+			Console.Error.WriteLine("usage: example DIR [SECONDS] | example --server PORT [ROOT]");
 			return 2;
+		}
+		if (args[0] == "--server")
+		{
+			GameServer server = new GameServer(int.Parse(args[1]), args.Length > 2 ? args[2] : ".");
+			server.Start();
+			Console.WriteLine("stand-in server on 127.0.0.1:" + server.Port);
+			System.Threading.Thread.Sleep(System.Threading.Timeout.Infinite);
 		}
 		float seconds = args.Length > 1 ? float.Parse(args[1], CultureInfo.InvariantCulture) : 5;
 		Start(args[0]);
-		Engine.Run(seconds, FrameTime);
+		Run(seconds);
 		Engine.Reset();
 		return 0;
+	}
+
+	/// <summary>Runs frames for that much game time, each frame no sooner than real time, as the
+	/// engine does, so that network and file work started by a frame can finish.</summary>
+	public static void Run(float seconds)
+	{
+		System.Diagnostics.Stopwatch clock = System.Diagnostics.Stopwatch.StartNew();
+		for (int frame = 1; frame * FrameTime <= seconds + 1e-4f; frame++)
+		{
+			Engine.Frame(FrameTime);
+			int ahead = (int)(frame * FrameTime * 1000 - clock.ElapsedMilliseconds);
+			if (ahead > 0)
+			{
+				System.Threading.Thread.Sleep(ahead);
+			}
+		}
 	}
 }

@@ -9,6 +9,7 @@ public static class LuaBinder
 	{
 		AudioManagerWrap.Register(L);
 		AudioSourceAgentWrap.Register(L);
+		ByteBufferWrap.Register(L);
 		CaltanoSDKWrap.Register(L);
 		ConstWrap.Register(L);
 		GameManagerWrap.Register(L);
@@ -16,8 +17,13 @@ public static class LuaBinder
 		HWSDKWrap.Register(L);
 		LuaDelegateWrap.Register(L);
 		NativeNotificationManagerWrap.Register(L);
+		NetworkManagerWrap.Register(L);
+		ResourceManagerWrap.Register(L);
+		ScenceManagerWrap.Register(L);
 		SDKHelperWrap.Register(L);
+		ShowPingWrap.Register(L);
 		TableUtilWrap.Register(L);
+		UIAsyncImageDownloadWrap.Register(L);
 		UtilsWrap.Register(L);
 	}
 }

@@ -38,6 +38,17 @@ public sealed class Game : IDisposable
 		Engine.Run(s, Host.FrameTime);
 	}
 
+	/// <summary>Runs frames in real time until the condition holds, for at most ten seconds.</summary>
+	public bool Until(Func<bool> condition)
+	{
+		for (int i = 0; i < 1000 && !condition(); i++)
+		{
+			Frames(1);
+			System.Threading.Thread.Sleep(10);
+		}
+		return condition();
+	}
+
 	/// <summary>Calls a global Lua function and gives its first result.</summary>
 	public object Lua(string function, params object[] args)
 	{
