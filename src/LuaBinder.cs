@@ -23,7 +23,14 @@ public static class LuaBinder
 		SDKHelperWrap.Register(L);
 		ShowPingWrap.Register(L);
 		TableUtilWrap.Register(L);
+		TypeWriterWrap.Register(L);
 		UIAsyncImageDownloadWrap.Register(L);
+		UIInputFieldWrap.Register(L);
+		UIPopWindowWrap.Register(L);
+		UITextTimeCountdownWrap.Register(L);
+		UITextTimeCountdown_DirectTypeWrap.Register(L);
+		UITweenWrap.Register(L);
+		UITweenSizeDeltaWrap.Register(L);
 		UtilsWrap.Register(L);
 	}
 }

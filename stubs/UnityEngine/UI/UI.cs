@@ -39,7 +39,21 @@ namespace UnityEngine.UI
 			get { return transform as RectTransform; }
 		}
 
-		public virtual void SetVerticesDirty() { }
+		/// <summary>The mesh as last built: the graphic's vertices after each mesh effect.</summary>
+		public VertexHelper mesh = new VertexHelper();
+
+		/// <summary>Builds the mesh again at once (the engine waits for the frame's end).</summary>
+		public virtual void SetVerticesDirty()
+		{
+			mesh.Clear();
+			OnPopulateMesh(mesh);
+			foreach (IMeshModifier effect in GetComponents<IMeshModifier>())
+			{
+				effect.ModifyMesh(mesh);
+			}
+		}
+
+		protected virtual void OnPopulateMesh(VertexHelper vh) { }
 	}
 
 	public class MaskableGraphic : Graphic
@@ -50,6 +64,18 @@ namespace UnityEngine.UI
 	{
 		public virtual string text { get; set; } = "";
 		public int fontSize = 14;
+
+		/// <summary>A quad (four vertices) for each character.</summary>
+		protected override void OnPopulateMesh(VertexHelper vh)
+		{
+			foreach (char c in text ?? "")
+			{
+				for (int i = 0; i < 4; i++)
+				{
+					vh.AddVert(new UIVertex { color = color });
+				}
+			}
+		}
 
 		/// <summary>Half the font size for a narrow character, the whole size for a wide one.</summary>
 		public float preferredWidth

@@ -1,0 +1,6 @@
+/// <summary>
+/// The game's UI text.
+/// </summary>
+public class UIText : UnityEngine.UI.Text
+{
+}
