@@ -9,12 +9,18 @@ public static class LuaBinder
 	{
 		AudioManagerWrap.Register(L);
 		AudioSourceAgentWrap.Register(L);
+		BulletWrap.Register(L);
 		ByteBufferWrap.Register(L);
 		CaltanoSDKWrap.Register(L);
+		CharacterWrap.Register(L);
 		ConstWrap.Register(L);
+		FightAnimeControllerWrap.Register(L);
+		FightCharacterWrap.Register(L);
 		GameManagerWrap.Register(L);
 		R2SDKWrap.Register(L);
 		HWSDKWrap.Register(L);
+		LegionWrap.Register(L);
+		FightLegionWrap.Register(L);
 		LuaDelegateWrap.Register(L);
 		NativeNotificationManagerWrap.Register(L);
 		NetworkManagerWrap.Register(L);

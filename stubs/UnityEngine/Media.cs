@@ -171,3 +171,46 @@ namespace UnityEngine
 		}
 	}
 }
+
+namespace UnityEngine
+{
+	public struct AnimatorStateInfo
+	{
+		internal string state;
+
+		public bool IsName(string name)
+		{
+			return state == name;
+		}
+	}
+
+	/// <summary>Plays states by name and keeps its parameters; nothing moves on screen.</summary>
+	public class Animator : Behaviour
+	{
+		public RuntimeAnimatorController runtimeAnimatorController;
+		public float speed = 1;
+		string state = "";
+		readonly System.Collections.Generic.Dictionary<string, int> integers = new System.Collections.Generic.Dictionary<string, int>();
+
+		public void Play(string stateName)
+		{
+			state = stateName;
+		}
+
+		public void SetInteger(string name, int value)
+		{
+			integers[name] = value;
+		}
+
+		public int GetInteger(string name)
+		{
+			int v;
+			return integers.TryGetValue(name, out v) ? v : 0;
+		}
+
+		public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layer)
+		{
+			return new AnimatorStateInfo { state = state };
+		}
+	}
+}
