@@ -12,11 +12,13 @@ public static class LuaBinder
 		BulletWrap.Register(L);
 		ByteBufferWrap.Register(L);
 		CaltanoSDKWrap.Register(L);
+		Camera2DWrap.Register(L);
 		CharacterWrap.Register(L);
 		ConstWrap.Register(L);
 		FightAnimeControllerWrap.Register(L);
 		FightCharacterWrap.Register(L);
 		GameManagerWrap.Register(L);
+		ImageScreenBlurWrap.Register(L);
 		R2SDKWrap.Register(L);
 		HWSDKWrap.Register(L);
 		LegionWrap.Register(L);
@@ -27,6 +29,8 @@ public static class LuaBinder
 		ResourceManagerWrap.Register(L);
 		ScenceManagerWrap.Register(L);
 		SDKHelperWrap.Register(L);
+		ScreenBlurWrap.Register(L);
+		ShakeWrap.Register(L);
 		ShowPingWrap.Register(L);
 		TableUtilWrap.Register(L);
 		TypeWriterWrap.Register(L);

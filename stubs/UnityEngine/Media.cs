@@ -51,6 +51,12 @@ namespace UnityEngine
 		public float fieldOfView = 60;
 		public int cullingMask = -1;
 		public float depth;
+		public RenderTexture targetTexture;
+
+		/// <summary>Renders into targetTexture; nothing is drawn here.</summary>
+		public void Render()
+		{
+		}
 
 		public static Camera main
 		{
@@ -212,5 +218,55 @@ namespace UnityEngine
 		{
 			return new AnimatorStateInfo { state = state };
 		}
+	}
+}
+
+namespace UnityEngine
+{
+	public class RenderTexture : Texture
+	{
+		public RenderTexture(int width, int height, int depth)
+		{
+			this.width = width;
+			this.height = height;
+		}
+
+		public static RenderTexture GetTemporary(int width, int height)
+		{
+			return new RenderTexture(width, height, 0);
+		}
+
+		public static void ReleaseTemporary(RenderTexture texture)
+		{
+			Destroy(texture);
+		}
+
+		public void Release()
+		{
+		}
+	}
+
+	/// <summary>Copies between textures through a material's shader; no pixels are drawn.</summary>
+	public static class Graphics
+	{
+		public static void Blit(Texture source, RenderTexture dest)
+		{
+		}
+
+		public static void Blit(Texture source, RenderTexture dest, Material mat)
+		{
+		}
+
+		public static void BlitMultiTap(Texture source, RenderTexture dest, Material mat, params Vector2[] offsets)
+		{
+		}
+	}
+}
+
+namespace UnityEngine.UI
+{
+	public class RawImage : MaskableGraphic
+	{
+		public Texture texture;
 	}
 }
