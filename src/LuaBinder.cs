@@ -9,15 +9,18 @@ public static class LuaBinder
 	{
 		AudioManagerWrap.Register(L);
 		AudioSourceAgentWrap.Register(L);
+		BuildingTimeModWrap.Register(L);
 		BulletWrap.Register(L);
 		ByteBufferWrap.Register(L);
 		CaltanoSDKWrap.Register(L);
 		Camera2DWrap.Register(L);
 		CharacterWrap.Register(L);
+		CityWrap.Register(L);
 		ConstWrap.Register(L);
 		FightAnimeControllerWrap.Register(L);
 		FightCharacterWrap.Register(L);
 		GameManagerWrap.Register(L);
+		HomeStageWrap.Register(L);
 		ImageScreenBlurWrap.Register(L);
 		R2SDKWrap.Register(L);
 		HWSDKWrap.Register(L);
@@ -27,6 +30,7 @@ public static class LuaBinder
 		NativeNotificationManagerWrap.Register(L);
 		NetworkManagerWrap.Register(L);
 		ResourceManagerWrap.Register(L);
+		ResourceModWrap.Register(L);
 		ScenceManagerWrap.Register(L);
 		SDKHelperWrap.Register(L);
 		ScreenBlurWrap.Register(L);
