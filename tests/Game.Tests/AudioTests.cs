@@ -5,9 +5,7 @@ public class AudioTests
 	[Fact]
 	public void CategoriesSwitchAndVolumesMultiply()
 	{
-		using (Game g = new Game(@"
-			function Main(gm) G = gm end
-			function Run(code) local ok, e = pcall(load(code)); return e end"))
+		using (Game g = new Game(""))
 		{
 			Assert.Equal("Music false|true false|0.5 0.25|true", g.Lua("Run", @"
 				local am = Utils.AddComponent(G.gameObject, '', 'AudioManager')
@@ -27,9 +25,7 @@ public class AudioTests
 	[Fact]
 	public void AgentFadesInAndOutAndSongsEnd()
 	{
-		using (Game g = new Game(@"
-			function Main(gm) G = gm end
-			function Run(code) local ok, e = pcall(load(code)); return e end"))
+		using (Game g = new Game(""))
 		{
 			g.Lua("Run", @"
 				local go = Utils.Child(G.gameObject, 'R2SdkIosCallbackEntry')

@@ -3,16 +3,10 @@ using Xunit;
 
 public class BattleTests
 {
-	const string Lua = @"
-		got = {}
-		function Main(gm) G = gm end
-		function Run(code) local ok, e = pcall(load(code)); return e end
-		function Got() return table.concat(got, ',') end";
-
 	[Fact]
 	public void CharacterWalksToItsPointThenRunsOnMoveEnd()
 	{
-		using (Game g = new Game(Lua))
+		using (Game g = new Game(""))
 		{
 			Assert.Equal("4 4 1", g.Lua("Run", @"
 				C = Character.Create(4.8)
@@ -32,7 +26,7 @@ public class BattleTests
 	[Fact]
 	public void LegionStandsInItsMatrix()
 	{
-		using (Game g = new Game(Lua))
+		using (Game g = new Game(""))
 		{
 			Assert.Equal("6 9", g.Lua("Run", @"
 				L = Legion.Create(1, 6)
@@ -49,7 +43,7 @@ public class BattleTests
 	[Fact]
 	public void OppositeLegionsFightUntilOneSideIsGoneThenTheOtherWins()
 	{
-		using (Game g = new Game(Lua))
+		using (Game g = new Game(""))
 		{
 			g.Lua("Run", @"
 				A = FightLegion.Create(1, 6) A.side = 1 A:Set(0, 0)
@@ -69,7 +63,7 @@ public class BattleTests
 	[Fact]
 	public void BulletReachesItsTargetAndIsRemoved()
 	{
-		using (Game g = new Game(Lua))
+		using (Game g = new Game(""))
 		{
 			g.Lua("Run", @"
 				A = FightLegion.Create(2, 1) A.side = 1

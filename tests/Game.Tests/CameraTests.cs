@@ -7,8 +7,7 @@ public class CameraTests
 		function Main(gm)
 			G = gm
 			Cam = Utils.AddComponent(Utils.Child(gm.gameObject, 'SdkIosCallbackEntry'), '', 'Camera2D')
-		end
-		function Run(code) local ok, e = pcall(load(code)); return e end";
+		end";
 
 	static Vector3 Position(Game g)
 	{

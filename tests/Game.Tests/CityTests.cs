@@ -3,15 +3,10 @@ using Xunit;
 
 public class CityTests
 {
-	const string Lua = @"
-		function Main(gm) G = gm end
-		function Run(code) local ok, e = pcall(load(code)); return e end
-		function Child(name) return Utils.Child(G.gameObject, name) end";
-
 	[Fact]
 	public void SelectingABuildingBringsTheCameraToIt()
 	{
-		using (Game g = new Game(Lua))
+		using (Game g = new Game(""))
 		{
 			g.Lua("Run", @"
 				City = Utils.AddComponent(G.gameObject, '', 'City')
@@ -29,7 +24,7 @@ public class CityTests
 	[Fact]
 	public void SnowFallsForItsDurationThenWaitsItsInterval()
 	{
-		using (Game g = new Game(Lua))
+		using (Game g = new Game(""))
 		{
 			g.Lua("Run", @"
 				City = Utils.AddComponent(G.gameObject, '', 'City')
@@ -50,7 +45,7 @@ public class CityTests
 	[Fact]
 	public void HomeStageLoadsLegionsOneAfterAnotherAndShowsThem()
 	{
-		using (Game g = new Game(Lua))
+		using (Game g = new Game(""))
 		{
 			g.Lua("Run", @"
 				HomeStage.LegionLoadInterval = 0.5
@@ -74,7 +69,7 @@ public class CityTests
 	[Fact]
 	public void BuildingTimeAndResourcesShowInTheirTexts()
 	{
-		using (Game g = new Game(Lua))
+		using (Game g = new Game(""))
 		{
 			Assert.Equal("1d 2h|3h 5m 0.88|2500|12.3K false", g.Lua("Run", @"
 				local b = Utils.AddComponent(Child('SdkIosCallbackEntry'), '', 'BuildingTimeMod')

@@ -13,13 +13,23 @@ public sealed class Game : IDisposable
 	readonly StringWriter errors = new StringWriter();
 	readonly TextWriter oldError = Console.Error;
 
+	/// <summary>Lua helpers for the tests: Run(code) gives the chunk's result or its error, got
+	/// collects what handlers saw (Got joins it), G is the GameManager, Child(name) its child.</summary>
+	const string Prelude = @"
+		got = {}
+		function Main(gm) G = gm end
+		function Run(code) local ok, e = pcall(load(code)); return e end
+		function Got() return table.concat(got, ',') end
+		function Child(name) return Utils.Child(G.gameObject, name) end
+	";
+
 	public Game(string lua)
 	{
 		Engine.Reset();
 		Application.platform = RuntimePlatform.LinuxEditor;
 		dir = Path.Combine(Path.GetTempPath(), "game-test-" + Guid.NewGuid().ToString("N"));
 		Directory.CreateDirectory(dir);
-		File.WriteAllText(Path.Combine(dir, "main.lua"), lua);
+		File.WriteAllText(Path.Combine(dir, "main.lua"), Prelude + lua);
 		Console.SetError(errors);
 		gm = Host.Start(dir);
 		Frames(1);

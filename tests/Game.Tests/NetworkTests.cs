@@ -8,7 +8,6 @@ using Xunit;
 public class NetworkTests : IDisposable
 {
 	const string Lua = @"
-		got = {}
 		Network = {}
 		function Network.OnSocket(e, buf)
 			if e == 104 then got[#got + 1] = 'msg ' .. buf:ReadInt() .. ' ' .. buf:ReadString()
@@ -16,9 +15,7 @@ public class NetworkTests : IDisposable
 		end
 		function Network.OnHttpResponse(code, body) got[#got + 1] = 'http ' .. code .. ' ' .. body end
 		function Network.SendPing() got[#got + 1] = 'ping' end
-		function Main(gm) G = gm NM = Utils.AddComponent(gm.gameObject, '', 'NetworkManager') end
-		function Run(code) local ok, e = pcall(load(code)); return e end
-		function Got() return table.concat(got, ',') end";
+		function Main(gm) G = gm NM = Utils.AddComponent(gm.gameObject, '', 'NetworkManager') end";
 
 	readonly string root = Path.Combine(Path.GetTempPath(), "server-" + Guid.NewGuid().ToString("N"));
 	readonly GameServer server;

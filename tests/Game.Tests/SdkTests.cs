@@ -6,16 +6,12 @@ using Xunit;
 public class SdkTests
 {
 	const string Handlers = @"
-		got = {}
 		local function record(name) return function(m) got[#got + 1] = name .. ' ' .. m end end
 		R2, Caltano = {}, {}
 		for _, k in ipairs({'OnLoginSuccess', 'OnBindFBSuccess', 'OnSwitchFBSuccess', 'OnUnBindSuccess', 'OnReloginSuccess', 'OnReloginFailed'}) do
 			R2[k] = record(k)
 			Caltano[k] = record(k)
-		end
-		function Main(gm) G = gm end
-		function Run(code) local ok, e = pcall(load(code)); return e end
-		function Got() return table.concat(got, '\n') end";
+		end";
 
 	[Fact]
 	public void EditorR2CallsReachTheirLuaHandlers()
@@ -55,7 +51,7 @@ public class SdkTests
 			Assert.Equal("com.pririrel.ghpluslib.GhFunc", AndroidJavaObject.calls[3].className);
 			g.gm.transform.Find("SdkAndroidCallbackEntry").gameObject.SendMessage("on_login_success", "tok");
 			g.gm.transform.Find("R2SdkAndroidCallbackEntry").gameObject.SendMessage("on_relogin_success", "again");
-			Assert.Equal("OnLoginSuccess tok\nOnReloginSuccess again", g.Lua("Got"));
+			Assert.Equal("OnLoginSuccess tok,OnReloginSuccess again", g.Lua("Got"));
 		}
 	}
 

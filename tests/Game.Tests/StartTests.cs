@@ -47,27 +47,23 @@ public class StartTests
 	[Fact]
 	public void WrapErrorsAndWrongArgumentsBecomeLuaErrors()
 	{
-		using (Game g = new Game(@"
-			function Main(gm) G = gm end
-			function Try(code) local ok, e = pcall(load(code)); return tostring(e) end"))
+		using (Game g = new Game(""))
 		{
-			Assert.Contains("no overload", (string)g.Lua("Try", "G:GameInvoke(1)"));
-			Assert.Contains("number expected", (string)g.Lua("Try", "G:GameInvoke('x', 1, 'n')"));
-			Assert.Contains("does not exist", (string)g.Lua("Try", "G.nothing = 1"));
-			Assert.Contains("unknown member name delayExecute", (string)g.Lua("Try", "return GameManager.delayExecute"));
+			Assert.Contains("no overload", (string)g.Lua("Run", "G:GameInvoke(1)"));
+			Assert.Contains("number expected", (string)g.Lua("Run", "G:GameInvoke('x', 1, 'n')"));
+			Assert.Contains("does not exist", (string)g.Lua("Run", "G.nothing = 1"));
+			Assert.Contains("unknown member name delayExecute", (string)g.Lua("Run", "return GameManager.delayExecute"));
 		}
 	}
 
 	[Fact]
 	public void ObjectsKeepTheirUserdataAndReflectionReachesTheEngine()
 	{
-		using (Game g = new Game(@"
-			function Main(gm) G = gm end
-			function Try(code) local ok, e = pcall(load(code)); return tostring(e) end"))
+		using (Game g = new Game(""))
 		{
-			Assert.Equal("true", g.Lua("Try", "return rawequal(G.gameObject:GetComponent('GameManager'), G)"));
-			Assert.Equal("R2SdkIosCallbackEntry 1.0", g.Lua("Try", "return G.transform:Find('R2SdkIosCallbackEntry').name .. ' ' .. G.gameObject.transform.localScale.x"));
-			g.Lua("Try", "G.gameObject:SetActive(false)");
+			Assert.Equal(true, g.Lua("Run", "return rawequal(G.gameObject:GetComponent('GameManager'), G)"));
+			Assert.Equal("R2SdkIosCallbackEntry 1.0", g.Lua("Run", "return G.transform:Find('R2SdkIosCallbackEntry').name .. ' ' .. G.gameObject.transform.localScale.x"));
+			g.Lua("Run", "G.gameObject:SetActive(false)");
 			Assert.False(g.gm.gameObject.activeSelf);
 		}
 	}

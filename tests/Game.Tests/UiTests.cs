@@ -4,13 +4,8 @@ using Xunit;
 public class UiTests
 {
 	const string Lua = @"
-		got = {}
-		function Main(gm) G = gm end
-		function Run(code) local ok, e = pcall(load(code)); return e end
-		function Child(name) return Utils.Child(G.gameObject, name) end
 		Mod = {}
-		function Mod.OnControl(id, event, value) got[#got + 1] = id .. ' ' .. event .. ' ' .. tostring(value) end
-		function Got() return table.concat(got, ',') end";
+		function Mod.OnControl(id, event, value) got[#got + 1] = id .. ' ' .. event .. ' ' .. tostring(value) end";
 
 	[Fact]
 	public void SizeDeltaTweensHalfwayThenToItsEndAndFinishesOnce()

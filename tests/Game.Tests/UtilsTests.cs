@@ -2,14 +2,10 @@ using Xunit;
 
 public class UtilsTests
 {
-	const string Helpers = @"
-		function Main(gm) G = gm end
-		function Run(code) local ok, e = pcall(load(code)); return e end";
-
 	[Fact]
 	public void HashesEncodingsAndPrefsWorkFromLua()
 	{
-		using (Game g = new Game(Helpers))
+		using (Game g = new Game(""))
 		{
 			Assert.Equal("900150983cd24fb0d6963f7d28e17f72", g.Lua("Run", "return Utils.md5('abc')"));
 			Assert.Equal(true, g.Lua("Run", "local s = 'héllo wörld' return Utils.Decompress(Utils.Compress(s)) == s and Utils.Decode(Utils.Encode(s)) == s"));
@@ -21,7 +17,7 @@ public class UtilsTests
 	[Fact]
 	public void MaskWordsAreMaskedInAnyCase()
 	{
-		using (Game g = new Game(Helpers))
+		using (Game g = new Game(""))
 		{
 			Assert.Equal("you *******!", g.Lua("Run", "Utils.MaskWordInit() return Utils.MaskWordProcess('you BASTARD!')"));
 			Assert.Equal(false, g.Lua("Run", "return Utils.MaskWordCheck('a fine day')"));
@@ -31,7 +27,7 @@ public class UtilsTests
 	[Fact]
 	public void WaveHeaderAndPcmMakeAClip()
 	{
-		using (Game g = new Game(Helpers))
+		using (Game g = new Game(""))
 		{
 			Assert.Equal("44 2 16000", g.Lua("Run", @"
 				local h = Utils.CreateWaveHead(2, 16000, 16)
@@ -44,7 +40,7 @@ public class UtilsTests
 	[Fact]
 	public void LuaDelegateAddedByNameRunsItsFunction()
 	{
-		using (Game g = new Game(Helpers))
+		using (Game g = new Game(""))
 		{
 			Assert.Equal("P", g.Lua("Run", @"
 				local d = Utils.AddComponent(G.gameObject, '', 'LuaDelegate')
@@ -59,7 +55,7 @@ public class UtilsTests
 	[Fact]
 	public void TableReadsCellByCellAndRefusesBadInput()
 	{
-		using (Game g = new Game(Helpers))
+		using (Game g = new Game(""))
 		{
 			Assert.Equal("3 2 name 1 c", g.Lua("Run", @"
 				local t = TableUtil.New()
