@@ -31,7 +31,7 @@ public class Camera2D : MonoBehaviour
 	float sizeFrom, sizeTo;
 	float sizeTime, sizeElapsed = -1;
 
-	public new Camera camera
+	public Camera camera
 	{
 		get
 		{

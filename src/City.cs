@@ -14,7 +14,7 @@ public class City : MonoBehaviour
 	public Transform buildingList;
 	public FightStage fightStage;
 	public HomeStage homeStage;
-	public new Camera2D camera;
+	public Camera2D camera;
 	public Transform clearOnDisable;
 	public Transform outUnlock;
 	public GameObject snow;

@@ -36,6 +36,10 @@ namespace LuaInterface
 		public int BeginPCall()
 		{
 			Lua lua = mgr.state;
+			if (lua == null)
+			{
+				throw new ObjectDisposedException("LuaScriptMgr", "the Lua state of this function is closed");
+			}
 			int oldTop = lua.GetTop();
 			lua.RawGetInteger(LuaRegistry.Index, mgr.tracebackRef);
 			Push(mgr.lua);

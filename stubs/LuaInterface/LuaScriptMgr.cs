@@ -90,6 +90,7 @@ namespace LuaInterface
 				Instance = null;
 			}
 			state.Close();
+			state = null;
 		}
 
 		/// <summary>Runs a script under the Lua root; a Lua error is logged, never lost.</summary>
