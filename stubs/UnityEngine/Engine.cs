@@ -205,9 +205,6 @@ namespace UnityEngine
 		public static float deltaTime { get; internal set; }
 		public static int frameCount { get; internal set; }
 		public static float realtimeSinceStartup { get { return time; } }
-		public static float unscaledTime { get { return time; } }
-		public static float unscaledDeltaTime { get { return deltaTime; } }
-		public static float timeScale = 1;
 	}
 
 	public enum RuntimePlatform
@@ -221,9 +218,6 @@ namespace UnityEngine
 		public static string dataPath = "";
 		public static string persistentDataPath = "";
 		public static string streamingAssetsPath = "";
-		public static string temporaryCachePath = System.IO.Path.GetTempPath();
-		public static int targetFrameRate = -1;
-		public static bool runInBackground;
 
 		public static bool isEditor
 		{

@@ -36,12 +36,6 @@ namespace UnityEngine
 			Array.Copy(values, 0, data, offsetSamples * channels, Math.Min(values.Length, data.Length - offsetSamples * channels));
 			return true;
 		}
-
-		public bool GetData(float[] values, int offsetSamples)
-		{
-			Array.Copy(data, offsetSamples * channels, values, 0, Math.Min(values.Length, data.Length - offsetSamples * channels));
-			return true;
-		}
 	}
 
 	public class Camera : Behaviour
@@ -131,7 +125,6 @@ namespace UnityEngine
 		public bool loop;
 		public bool mute;
 		public float time;
-		public bool playOnAwake;
 		bool playing;
 
 		public bool isPlaying
@@ -239,10 +232,6 @@ namespace UnityEngine
 		public static void ReleaseTemporary(RenderTexture texture)
 		{
 			Destroy(texture);
-		}
-
-		public void Release()
-		{
 		}
 	}
 

@@ -83,16 +83,6 @@ namespace UnityEngine
 			Engine.Timers.RemoveAll(delegate(Engine.Timer t) { return t.owner == this && t.name == methodName; });
 		}
 
-		public bool IsInvoking(string methodName)
-		{
-			return Engine.Timers.Exists(delegate(Engine.Timer t) { return t.owner == this && t.name == methodName; });
-		}
-
-		public static void print(object message)
-		{
-			Debug.Log(message);
-		}
-
 		internal override void Activated(bool active)
 		{
 			base.Activated(active);

@@ -91,10 +91,6 @@ namespace UnityEngine
 			Destroy(o);
 		}
 
-		public static void DontDestroyOnLoad(Object o)
-		{
-		}
-
 		public static T Instantiate<T>(T original) where T : Object
 		{
 			return (T)Instantiate((Object)original);
@@ -362,11 +358,6 @@ namespace UnityEngine
 				}
 			}
 			return null;
-		}
-
-		public bool CompareTag(string t)
-		{
-			return tag == t;
 		}
 
 		public void SetActive(bool value)

@@ -123,11 +123,6 @@ namespace UnityEngine
 			set { localEulerAngles = value.eulerAngles; }
 		}
 
-		public void Translate(Vector3 d)
-		{
-			position += d;
-		}
-
 		public int childCount
 		{
 			get { return children.Count; }
@@ -172,23 +167,6 @@ namespace UnityEngine
 			return Find(path);
 		}
 
-		public bool IsChildOf(Transform p)
-		{
-			for (Transform t = this; t != null; t = t.parentTransform)
-			{
-				if (t == p)
-				{
-					return true;
-				}
-			}
-			return false;
-		}
-
-		public int GetSiblingIndex()
-		{
-			return parentTransform == null ? 0 : parentTransform.children.IndexOf(this);
-		}
-
 		public void SetSiblingIndex(int i)
 		{
 			if (parentTransform != null)
@@ -201,11 +179,6 @@ namespace UnityEngine
 		public void SetAsLastSibling()
 		{
 			SetSiblingIndex(int.MaxValue);
-		}
-
-		public void SetAsFirstSibling()
-		{
-			SetSiblingIndex(0);
 		}
 
 		public IEnumerator GetEnumerator()
@@ -222,8 +195,6 @@ namespace UnityEngine
 	public class RectTransform : Transform
 	{
 		public Vector2 sizeDelta = new Vector2(100, 100);
-		public Vector2 anchorMin = new Vector2(0.5f, 0.5f);
-		public Vector2 anchorMax = new Vector2(0.5f, 0.5f);
 		public Vector2 pivot = new Vector2(0.5f, 0.5f);
 
 		public Vector2 anchoredPosition
@@ -235,23 +206,6 @@ namespace UnityEngine
 		public Rect rect
 		{
 			get { return new Rect(-pivot.x * sizeDelta.x, -pivot.y * sizeDelta.y, sizeDelta.x, sizeDelta.y); }
-		}
-
-		public void SetSizeWithCurrentAnchors(RectTransform.Axis axis, float size)
-		{
-			if (axis == Axis.Horizontal)
-			{
-				sizeDelta.x = size;
-			}
-			else
-			{
-				sizeDelta.y = size;
-			}
-		}
-
-		public enum Axis
-		{
-			Horizontal, Vertical
 		}
 	}
 }

@@ -103,11 +103,6 @@ namespace UnityEngine
 		{
 			return data;
 		}
-
-		public byte[] EncodeToPNG()
-		{
-			return data;
-		}
 	}
 
 	public class Sprite : Object
@@ -135,21 +130,10 @@ namespace UnityEngine
 		public Shader shader;
 		public Color color = Color.white;
 		public Texture mainTexture;
-		readonly System.Collections.Generic.Dictionary<string, object> values = new System.Collections.Generic.Dictionary<string, object>();
 
 		public Material(Shader shader)
 		{
 			this.shader = shader;
-		}
-
-		public void SetFloat(string property, float value) { values[property] = value; }
-		public void SetVector(string property, Vector4 value) { values[property] = value; }
-		public void SetTexture(string property, Texture value) { values[property] = value; }
-
-		public float GetFloat(string property)
-		{
-			object v;
-			return values.TryGetValue(property, out v) && v is float ? (float)v : 0;
 		}
 	}
 

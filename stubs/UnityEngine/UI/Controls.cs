@@ -47,7 +47,6 @@ namespace UnityEngine.UI
 {
 	public class Selectable : UIBehaviour
 	{
-		public bool interactable = true;
 	}
 
 	public class Slider : Selectable
@@ -100,8 +99,6 @@ namespace UnityEngine.UI
 				text = current + c;
 			}
 		}
-
-		public void ActivateInputField() { isFocused = true; }
 
 		public void DeactivateInputField()
 		{
