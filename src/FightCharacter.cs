@@ -22,11 +22,12 @@ public class FightCharacter : Character
 		return Setup(c, legionId);
 	}
 
+	/// <summary>A fighter that joins the legion as one of its members.</summary>
 	public static FightCharacter Create(int legionId, FightLegion legion)
 	{
 		FightCharacter c = Create(legionId);
 		c.legion = legion;
-		c.transform.SetParent(legion.transform, false);
+		legion.Add(c);
 		return c;
 	}
 
@@ -177,12 +178,12 @@ public class FightCharacter : Character
 		}
 	}
 
-	/// <summary>The hit: the target dies, at once or when the bullet of a ranged unit arrives.</summary>
+	/// <summary>The hit on a target still in range: it dies, at once or when the bullet of a ranged unit arrives.</summary>
 	public override void OnAttack()
 	{
 		attacking = false;
 		base.OnAttack();
-		if (currAI.state == FightAI.State.AttackTarget && IsTargetAlive())
+		if (currAI.state == FightAI.State.AttackTarget && IsTargetAlive() && Vector3.Distance(transform.position, currAI.target.transform.position) <= Range)
 		{
 			if (Range > 2)
 			{

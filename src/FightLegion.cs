@@ -53,7 +53,7 @@ public class FightLegion : Legion
 	{
 		for (int i = 0; i < count; i++)
 		{
-			Add(NewMember());
+			NewMember();
 		}
 		Sort();
 	}

@@ -60,22 +60,24 @@ public class Legion : MonoBehaviour
 		Clear();
 		for (int i = 0; i < (count > 0 ? count : maxNum); i++)
 		{
-			Add(NewMember());
+			NewMember();
 		}
 		Sort();
 	}
 
+	/// <summary>A new member, added to the legion.</summary>
 	protected virtual Character NewMember()
 	{
-		return Character.Create(shapeID);
+		return Add(Character.Create(shapeID));
 	}
 
-	protected void Add(Character c)
+	internal Character Add(Character c)
 	{
 		c.transform.SetParent(transform, false);
 		c.onMoveEnd = OnMoveEnd;
 		c.TurnTo(defaultDirection);
 		members.Add(c);
+		return c;
 	}
 
 	protected void Clear()
@@ -177,12 +179,14 @@ public class Legion : MonoBehaviour
 		}
 	}
 
+	/// <summary>The whole matrix walks to p, as MoveTo does, at that speed.</summary>
 	public void MoveForward(Vector3 p, float speed)
 	{
 		foreach (Character c in members)
 		{
-			c.MoveForward(p, speed);
+			c.SetSpeed(speed);
 		}
+		MoveTo(p);
 	}
 
 	public virtual void MoveBackward(float speed)

@@ -2,8 +2,8 @@ using UnityEngine;
 
 /// <summary>
 /// Shakes target (its own transform by default): after shakeDelay, every shakeRate seconds for
-/// shakeTime seconds it moves to a random point within shakeStrength of where it stood, then
-/// goes back there.
+/// shakeTime seconds it moves to a random point within shakeStrength of where it stands, then
+/// goes back there; a move made meanwhile by another script is kept.
 /// </summary>
 public class Shake : MonoBehaviour
 {
@@ -16,6 +16,7 @@ public class Shake : MonoBehaviour
 
 	bool shaking;
 	Vector3 origin;
+	Vector3 shaken;
 	float elapsed;
 	float step;
 
@@ -35,7 +36,7 @@ public class Shake : MonoBehaviour
 		}
 		if (!shaking)
 		{
-			origin = target.localPosition;
+			origin = shaken = target.localPosition;
 		}
 		shaking = true;
 		elapsed = -shakeDelay;
@@ -50,13 +51,23 @@ public class Shake : MonoBehaviour
 		Play();
 	}
 
-	/// <summary>Stops and puts the target back where it stood.</summary>
+	/// <summary>Stops and puts the target back where it stands.</summary>
 	public void Stop()
 	{
 		if (shaking)
 		{
 			shaking = false;
+			Follow();
 			target.localPosition = origin;
+		}
+	}
+
+	/// <summary>Where the target stands: where another script moved it since the last shake.</summary>
+	void Follow()
+	{
+		if (target.localPosition != shaken)
+		{
+			origin = target.localPosition;
 		}
 	}
 
@@ -80,7 +91,8 @@ public class Shake : MonoBehaviour
 		if (step <= 0)
 		{
 			step = shakeRate;
-			target.localPosition = origin + new Vector3(Random.Range(-1f, 1f), Random.Range(-1f, 1f), 0) * shakeStrength;
+			Follow();
+			target.localPosition = shaken = origin + new Vector3(Random.Range(-1f, 1f), Random.Range(-1f, 1f), 0) * shakeStrength;
 		}
 	}
 }

@@ -79,4 +79,46 @@ public class BattleTests
 			Assert.Null(Object.FindObjectOfType<Bullet>());
 		}
 	}
+
+	[Fact]
+	public void LegionMovesForwardInItsMatrixToThePointAtThatSpeed()
+	{
+		using (Game g = new Game(""))
+		{
+			g.Lua("Run", "L = Legion.Create(1, 6) L:MoveForward({x = 10, y = 9, z = 0}, 6)");
+			g.Seconds(2.5f);
+			Legion legion = Object.FindObjectOfType<Legion>();
+			Assert.Equal(new Vector3(10, 9, 0), legion.transform.position);
+			Assert.Equal(new Vector3(9, 9.5f, 0), legion.transform.GetChild(0).position);
+			Assert.Equal(new Vector3(11, 8.5f, 0), legion.transform.GetChild(5).position);
+		}
+	}
+
+	[Fact]
+	public void AHitLandsOnlyOnATargetInRange()
+	{
+		using (Game g = new Game(""))
+		{
+			g.Lua("Run", @"
+				A = FightLegion.Create(1, 2) A.side = 1 A:SetRange(2)
+				B = FightLegion.Create(1, 1) B.side = 2 B:Set(1, 0)
+				E1 = B:GetRandomFightCharacter()
+				E2 = FightCharacter.Create(1, B) E2:SetPosition({x = 30, y = 0, z = 0})
+				A:Search()");
+			g.Seconds(0.6f);
+			Assert.Equal("false true", g.Lua("Run", "return tostring(E1:IsAlive()) .. ' ' .. tostring(E2:IsAlive())"));
+		}
+	}
+
+	[Fact]
+	public void AFighterCreatedForALegionIsOneOfItsMembers()
+	{
+		using (Game g = new Game(""))
+		{
+			Assert.Equal("2 true false", g.Lua("Run", @"
+				B = FightLegion.Create(1, 1)
+				U = FightCharacter.Create(1, B)
+				return B.Count .. ' ' .. tostring(B:Kill(U)) .. ' ' .. tostring(U:IsAlive())"));
+		}
+	}
 }

@@ -75,6 +75,17 @@ public class CameraTests
 	}
 
 	[Fact]
+	public void ACameraMovedWhileItShakesEndsWhereItMoved()
+	{
+		using (Game g = new Game(Lua))
+		{
+			g.Lua("Run", "Cam:TweenPosTo({x = 10, y = 0, z = 0}, 0.3) Cam:Shake(0.2, 0.05, 0.8)");
+			g.Seconds(0.9f);
+			Assert.Equal(new Vector3(10, 0, 0), Position(g));
+		}
+	}
+
+	[Fact]
 	public void BlurSwitchesTheScreenBlurAndBlursThePopupBackdrop()
 	{
 		using (Game g = new Game(Lua))
