@@ -94,20 +94,20 @@ public class AudioSourceAgent : MonoBehaviour
 		AudioSource.volume = volume * category * fade;
 	}
 
+	/// <summary>Runs the fade; the source's volume follows volume each frame.</summary>
 	void Update()
 	{
-		if (fadeSpeed == 0)
+		if (fadeSpeed != 0)
 		{
-			return;
-		}
-		fade = Mathf.Clamp01(fade + fadeSpeed * Time.deltaTime);
-		if (fade == 1 || fade == 0)
-		{
-			if (fade == 0)
+			fade = Mathf.Clamp01(fade + fadeSpeed * Time.deltaTime);
+			if (fade == 1 || fade == 0)
 			{
-				AudioSource.Stop();
+				if (fade == 0)
+				{
+					AudioSource.Stop();
+				}
+				fadeSpeed = 0;
 			}
-			fadeSpeed = 0;
 		}
 		ApplyVolume();
 	}

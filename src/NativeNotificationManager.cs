@@ -10,20 +10,25 @@ public class NativeNotificationManager : MonoBehaviour
 	/// <summary>Schedules text at date, every day when repeat is set.</summary>
 	public void Message(string text, DateTime date, bool repeat)
 	{
+		NotificationServices.ScheduleLocalNotification(Notification(text, date, repeat));
+	}
+
+	static LocalNotification Notification(string text, DateTime date, bool repeat)
+	{
 		LocalNotification n = new LocalNotification();
 		n.alertBody = text;
 		n.fireDate = date;
 		n.repeatInterval = repeat ? CalendarUnit.Day : CalendarUnit.None;
-		NotificationServices.ScheduleLocalNotification(n);
+		return n;
 	}
 
 	/// <summary>Schedules a notification with a title and body in delay seconds, under id.</summary>
 	public void Message(string title, string body, int delay, bool repeat, int id)
 	{
-		Message(body, DateTime.Now.AddSeconds(delay), repeat);
-		LocalNotification[] all = NotificationServices.scheduledLocalNotifications;
-		all[all.Length - 1].alertAction = title;
-		all[all.Length - 1].userInfo["id"] = id;
+		LocalNotification n = Notification(body, DateTime.Now.AddSeconds(delay), repeat);
+		n.alertAction = title;
+		n.userInfo["id"] = id;
+		NotificationServices.ScheduleLocalNotification(n);
 	}
 
 	/// <summary>Shows a notification now.</summary>

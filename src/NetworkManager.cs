@@ -148,7 +148,16 @@ public class NetworkManager : MonoBehaviour
 
 	IEnumerator Get(string url)
 	{
-		Task<HttpResponseMessage> get = http.GetAsync(url);
+		Task<HttpResponseMessage> get;
+		try
+		{
+			get = http.GetAsync(url);
+		}
+		catch (System.Exception e)
+		{
+			HttpResponse(0, e.Message);
+			yield break;
+		}
 		while (!get.IsCompleted)
 		{
 			yield return null;

@@ -120,20 +120,30 @@ public class ResourceManager : MonoBehaviour
 		{
 			return asset;
 		}
-		string name = Path.GetFileName(path);
-		string bundle = Path.GetDirectoryName(path);
-		string mapped;
-		if (string.IsNullOrEmpty(bundle) && resMap.TryGetValue(name, out mapped))
-		{
-			bundle = mapped;
-		}
+		string bundle = BundleOf(path);
 		AssetBundle ab = string.IsNullOrEmpty(bundle) ? null : LoadAssetBundle(bundle);
-		asset = ab == null ? null : ab.LoadAsset(name, type);
+		asset = ab == null ? null : ab.LoadAsset(Path.GetFileName(path), type);
 		if (asset != null)
 		{
 			loaded[path] = asset;
 		}
+		else if (ab != null)
+		{
+			UnloadAssetBundle(bundle);
+		}
 		return asset;
+	}
+
+	/// <summary>The bundle of "bundle/asset", or the one the res map names for an asset.</summary>
+	static string BundleOf(string path)
+	{
+		string bundle = Path.GetDirectoryName(path);
+		string mapped;
+		if (string.IsNullOrEmpty(bundle) && resMap.TryGetValue(Path.GetFileName(path), out mapped))
+		{
+			bundle = mapped;
+		}
+		return bundle;
 	}
 
 	/// <summary>A new object of the prefab at path; a prefab whose art is missing gives a blank
@@ -206,7 +216,7 @@ public class ResourceManager : MonoBehaviour
 	{
 		if (loaded.Remove(path))
 		{
-			string bundle = Path.GetDirectoryName(path);
+			string bundle = BundleOf(path);
 			if (!string.IsNullOrEmpty(bundle))
 			{
 				UnloadAssetBundle(bundle);

@@ -1,6 +1,6 @@
 // Stand-in for the game's server, which is not here. Bound to 127.0.0.1, it sends each packet of
 // the game's framing (length as ushort, little-endian, then the bytes) back to the sender, and on
-// the same port answers HTTP: GET gives the file under its root folder, or else the path itself;
+// the same port answers HTTP: GET gives the file under its root folder, or else 404 Not Found;
 // POST stores the upload (the file of a multipart form, or the body) under root/uploads.
 using System;
 using System.IO;
@@ -146,13 +146,15 @@ public class GameServer
 		byte[] body = ReadExactly(stream, length);
 		string file = Path.GetFullPath(Path.Combine(root, path.TrimStart('/')));
 		byte[] answer;
+		string status = "200 OK";
 		if (!file.StartsWith(root))
 		{
 			answer = Encoding.UTF8.GetBytes("forbidden");
 		}
 		else if (method == "GET")
 		{
-			answer = File.Exists(file) ? File.ReadAllBytes(file) : Encoding.UTF8.GetBytes(path);
+			status = File.Exists(file) ? status : "404 Not Found";
+			answer = File.Exists(file) ? File.ReadAllBytes(file) : Encoding.UTF8.GetBytes("not found");
 		}
 		else
 		{
@@ -167,7 +169,7 @@ public class GameServer
 			File.WriteAllBytes(Path.Combine(root, "uploads", name.Length == 0 ? "upload" : name), content);
 			answer = Encoding.UTF8.GetBytes("ok");
 		}
-		byte[] response = Encoding.ASCII.GetBytes("HTTP/1.1 200 OK\r\nContent-Length: " + answer.Length + "\r\nConnection: close\r\n\r\n");
+		byte[] response = Encoding.ASCII.GetBytes("HTTP/1.1 " + status + "\r\nContent-Length: " + answer.Length + "\r\nConnection: close\r\n\r\n");
 		stream.Write(response, 0, response.Length);
 		stream.Write(answer, 0, answer.Length);
 	}

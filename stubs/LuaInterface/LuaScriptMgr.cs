@@ -916,8 +916,21 @@ namespace LuaInterface
 		public static void Push(IntPtr L, bool b) { LuaOf(L).PushBoolean(b); }
 		public static void Push(IntPtr L, int n) { LuaOf(L).PushInteger(n); }
 		public static void Push(IntPtr L, long n) { LuaOf(L).PushInteger(n); }
-		public static void Push(IntPtr L, float n) { LuaOf(L).PushNumber(n); }
-		public static void Push(IntPtr L, double n) { LuaOf(L).PushNumber(n); }
+		public static void Push(IntPtr L, float n) { PushNumber(LuaOf(L), n); }
+		public static void Push(IntPtr L, double n) { PushNumber(LuaOf(L), n); }
+
+		/// <summary>A number as the game's uLua scripts see it: a whole one that fits is a Lua integer.</summary>
+		static void PushNumber(Lua l, double n)
+		{
+			if (n == Math.Floor(n) && n >= long.MinValue && n < long.MaxValue)
+			{
+				l.PushInteger((long)n);
+			}
+			else
+			{
+				l.PushNumber(n);
+			}
+		}
 		public static void Push(IntPtr L, Type t) { PushVarObject(L, t); }
 		public static void Push(IntPtr L, Enum e) { PushVarObject(L, e); }
 		public static void Push(IntPtr L, Delegate d) { PushVarObject(L, d); }
@@ -940,7 +953,7 @@ namespace LuaInterface
 		static void SetNumber(IntPtr L, string key, double n)
 		{
 			PushString(L, key);
-			LuaOf(L).PushNumber(n);
+			PushNumber(LuaOf(L), n);
 			LuaOf(L).RawSet(-3);
 		}
 
@@ -995,9 +1008,9 @@ namespace LuaInterface
 			{
 				case string s: PushString(L, s); return;
 				case bool b: l.PushBoolean(b); return;
-				case float f: l.PushNumber(f); return;
-				case double d: l.PushNumber(d); return;
-				case decimal m: l.PushNumber((double)m); return;
+				case float f: PushNumber(l, f); return;
+				case double d: PushNumber(l, d); return;
+				case decimal m: PushNumber(l, (double)m); return;
 				case Vector2 v2: Push(L, v2); return;
 				case Vector3 v3: Push(L, v3); return;
 				case Vector4 v4: Push(L, v4); return;

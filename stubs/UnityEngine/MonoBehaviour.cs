@@ -75,12 +75,12 @@ namespace UnityEngine
 
 		public void CancelInvoke()
 		{
-			Engine.Timers.RemoveAll(delegate(Engine.Timer t) { return t.owner == this; });
+			Engine.Timers.RemoveAll(delegate(Engine.Timer t) { return ReferenceEquals(t.owner, this); });
 		}
 
 		public void CancelInvoke(string methodName)
 		{
-			Engine.Timers.RemoveAll(delegate(Engine.Timer t) { return t.owner == this && t.name == methodName; });
+			Engine.Timers.RemoveAll(delegate(Engine.Timer t) { return ReferenceEquals(t.owner, this) && t.name == methodName; });
 		}
 
 		internal override void Activated(bool active)

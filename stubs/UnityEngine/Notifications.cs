@@ -1,5 +1,5 @@
 // Engine stand-in: the device's local notifications. Nothing is shown; the device keeps the
-// scheduled and the shown notifications in lists.
+// scheduled and the shown notifications in lists, and gives copies of the scheduled ones.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -18,6 +18,13 @@ namespace UnityEngine.iOS
 		public DateTime fireDate;
 		public CalendarUnit repeatInterval;
 		public IDictionary userInfo = new Hashtable();
+
+		internal LocalNotification Copy()
+		{
+			LocalNotification n = (LocalNotification)MemberwiseClone();
+			n.userInfo = new Hashtable(userInfo);
+			return n;
+		}
 	}
 
 	public static class NotificationServices
@@ -27,7 +34,7 @@ namespace UnityEngine.iOS
 
 		public static LocalNotification[] scheduledLocalNotifications
 		{
-			get { return scheduled.ToArray(); }
+			get { return scheduled.ConvertAll(delegate(LocalNotification n) { return n.Copy(); }).ToArray(); }
 		}
 
 		public static LocalNotification[] localNotifications

@@ -42,4 +42,21 @@ public class AudioTests
 			Assert.Equal(false, g.Lua("Run", "return A.AudioSource.isPlaying"));
 		}
 	}
+
+	[Fact]
+	public void APlayingAgentsVolumeIsHeardAtOnce()
+	{
+		using (Game g = new Game(""))
+		{
+			g.Lua("Run", @"
+				Utils.AddComponent(G.gameObject, '', 'AudioManager'):SetChannelVolume(1, 0.5)
+				A = Utils.AddComponent(Utils.Child(G.gameObject, 'R2SdkIosCallbackEntry'), '', 'AudioSourceAgent')
+				A.audioType = 1
+				A.clip = Utils.CreateAudioClipByPcm({0, 0, 1, 0})
+				A:Play()
+				A.volume = 0.3");
+			g.Frames(1);
+			Assert.Equal(0.15, (double)g.Lua("Run", "return A.AudioSource.volume"), 3);
+		}
+	}
 }

@@ -17,7 +17,7 @@ public class BattleTests
 			g.Seconds(1);
 			Assert.Equal("", g.Lua("Got"));
 			g.Seconds(1.6f);
-			Assert.Equal("3.0 4.0", g.Lua("Got"));
+			Assert.Equal("3 4", g.Lua("Got"));
 			Assert.Equal(3.0, g.Lua("Run", "C:TurnTo(3.9) return C.currDirection"));
 			Assert.Equal(6.0, g.Lua("Run", "C:TurnTo({x = 3, y = -5, z = 0}) return C.currDirection"));
 		}

@@ -132,4 +132,50 @@ public class NetworkTests : IDisposable
 			Assert.True(g.gm.transform.Find("R2SdkIosCallbackEntry").gameObject.activeSelf);
 		}
 	}
+
+	[Fact]
+	public void ABadUrlAnswersZeroAndTheMessage()
+	{
+		using (Game g = new Game(Lua))
+		{
+			g.Lua("Run", "NM:HttpGetEx('not a url')");
+			Assert.True(g.Until(() => ((string)g.Lua("Got")).StartsWith("http 0 ") && ((string)g.Lua("Got")).Length > 7), (string)g.Lua("Got"));
+		}
+	}
+
+	[Fact]
+	public void AMissingFileGives404AndTheImageDownloadFails()
+	{
+		using (Game g = new Game(Lua))
+		{
+			string url = "http://127.0.0.1:" + server.Port + "/none.jpg";
+			g.Lua("Run", "NM:HttpGet('" + url + "') Utils.AddComponent(G.gameObject, 'UnityEngine.UI', 'Image') Utils.AddComponent(G.gameObject, '', 'UIAsyncImageDownload'):SetAsyncImage('" + url + "')");
+			Assert.True(g.Until(() => ((string)g.Lua("Got")).StartsWith("http 404")), (string)g.Lua("Got"));
+			string log = Utils.LogPath() + "game.log";
+			Assert.True(g.Until(() => File.Exists(log) && File.ReadAllText(log).Contains("[DownLoading Error]:" + url)));
+			Assert.False(File.Exists(Utils.ImagePath() + Utils.md5(url)));
+		}
+	}
+
+	[Fact]
+	public void BundleReferencesStayRightThroughAFailedLoadAndAMappedUnload()
+	{
+		using (Game g = new Game(Lua))
+		{
+			Directory.CreateDirectory(Path.Combine(Application.streamingAssetsPath, "hud"));
+			File.WriteAllText(Path.Combine(Application.streamingAssetsPath, "hud", "login.prefab"), "");
+			Assert.Equal("1 1 2 1", g.Lua("Run", @"
+				ResourceManager.m_resIndex = {'hud'}
+				ResourceManager.InitResMap()
+				local function count() return ResourceManager.GetLoadedAssetBundle('hud').m_ReferencedCount end
+				ResourceManager.LoadPrefab('hud/login')
+				local first = count()
+				ResourceManager.LoadSprite('hud/none') ResourceManager.LoadPrefab('hud/none')
+				local failed = count()
+				ResourceManager.LoadPrefab('login')
+				local mapped = count()
+				ResourceManager.UnloadPrefab('login')
+				return first .. ' ' .. failed .. ' ' .. mapped .. ' ' .. count()"));
+		}
+	}
 }

@@ -62,7 +62,7 @@ public class SdkTests
 		{
 			g.Lua("Run", "G.gameObject:GetComponent('NativeNotificationManager'):Message('title', 'body', 60, false, 7)");
 			LocalNotification n = NotificationServices.scheduledLocalNotifications.Single();
-			Assert.Equal("body", n.alertBody);
+			Assert.Equal("title body", n.alertAction + " " + n.alertBody);
 			Assert.Equal(7, n.userInfo["id"]);
 			g.Lua("Run", "G.gameObject:GetComponent('NativeNotificationManager'):Clean()");
 			Assert.Empty(NotificationServices.scheduledLocalNotifications);

@@ -62,9 +62,22 @@ public class StartTests
 		using (Game g = new Game(""))
 		{
 			Assert.Equal(true, g.Lua("Run", "return rawequal(G.gameObject:GetComponent('GameManager'), G)"));
-			Assert.Equal("R2SdkIosCallbackEntry 1.0", g.Lua("Run", "return G.transform:Find('R2SdkIosCallbackEntry').name .. ' ' .. G.gameObject.transform.localScale.x"));
+			Assert.Equal("R2SdkIosCallbackEntry 1", g.Lua("Run", "return G.transform:Find('R2SdkIosCallbackEntry').name .. ' ' .. G.gameObject.transform.localScale.x"));
 			g.Lua("Run", "G.gameObject:SetActive(false)");
 			Assert.False(g.gm.gameObject.activeSelf);
+		}
+	}
+
+	[Fact]
+	public void WholeNumbersPassingThroughCSharpStayWhole()
+	{
+		using (Game g = new Game(@"
+			M = {}
+			function M.add(a, b, c) return a + b + c end"))
+		{
+			g.Lua("Run", "G.delayExecute = function(a) got[#got + 1] = a .. '' end G:GameInvoke(0.1, 7, 't')");
+			g.Seconds(0.2f);
+			Assert.Equal("7,9", g.Lua("Run", "got[#got + 1] = tostring(Utils.ExcuteLuaFunction('M.add', 2, 3, 4)) return Got()"));
 		}
 	}
 }

@@ -101,7 +101,7 @@ public class UiTests
 	{
 		using (Game g = new Game(Lua))
 		{
-			Assert.Equal("3 40.0", g.Lua("Run", @"
+			Assert.Equal("3 40", g.Lua("Run", @"
 				P = Utils.AddComponent(Child('SdkIosCallbackEntry'), '', 'UIPopWindow')
 				P.lifeTime = 1 P.space = 20
 				local first = P:Pop() P:Pop() P:Pop()
@@ -139,6 +139,22 @@ public class UiTests
 			Assert.Equal("", g.Lua("Got"));
 			g.Seconds(0.6f);
 			Assert.Equal("done tw", g.Lua("Got"));
+		}
+	}
+
+	[Fact]
+	public void AnItemWithAUITextGoingDoesNotKeepTheOthers()
+	{
+		using (Game g = new Game(Lua))
+		{
+			g.Lua("Run", @"
+				P = Utils.AddComponent(Child('SdkIosCallbackEntry'), '', 'UIPopWindow')
+				P.lifeTime = 0.5
+				Utils.AddComponent(P:Pop().gameObject, '', 'UIText')
+				P.lifeTime = 1
+				P:Pop()");
+			g.Seconds(1.1f);
+			Assert.Equal(0.0, g.Lua("Run", "return P.currCount"));
 		}
 	}
 }
