@@ -52,12 +52,6 @@ public class ByteBuffer
 		writer.Write(bytes);
 	}
 
-	public void WriteBytes(byte[] v)
-	{
-		writer.Write(v.Length);
-		writer.Write(v);
-	}
-
 	public byte ReadByte() { return reader.ReadByte(); }
 	public short ReadShort() { return reader.ReadInt16(); }
 	public int ReadInt() { return reader.ReadInt32(); }
@@ -69,11 +63,6 @@ public class ByteBuffer
 	{
 		int length = reader.ReadUInt16();
 		return Encoding.UTF8.GetString(reader.ReadBytes(length));
-	}
-
-	public byte[] ReadBytes()
-	{
-		return reader.ReadBytes(reader.ReadInt32());
 	}
 
 	public byte[] ToBytes()

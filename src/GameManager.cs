@@ -14,8 +14,7 @@ public class GameManager : MonoBehaviour
 {
 	public delegate void LuaExecute(object arg0);
 
-	/// <summary>The size the UI is designed for; setDesignContentScale fits the screen to it.</summary>
-	public const int DesignWidth = 1280;
+	/// <summary>The height the UI is designed for; setDesignContentScale fits the screen to it.</summary>
 	public const int DesignHeight = 720;
 
 	public LuaScriptMgr uluaMgr;

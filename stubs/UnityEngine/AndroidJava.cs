@@ -19,7 +19,7 @@ namespace UnityEngine
 		public static readonly List<AndroidJavaCall> calls = new List<AndroidJavaCall>();
 		public readonly string className;
 
-		public AndroidJavaObject(string className, params object[] args)
+		public AndroidJavaObject(string className)
 		{
 			this.className = className;
 		}
@@ -32,12 +32,6 @@ namespace UnityEngine
 		public void Call(string method, params object[] args)
 		{
 			Record(method, args);
-		}
-
-		public T Call<T>(string method, params object[] args)
-		{
-			Record(method, args);
-			return default(T);
 		}
 
 		public void CallStatic(string method, params object[] args)

@@ -1,5 +1,5 @@
-// Engine stand-in: the device and the store (PlayerPrefs kept for the run, SystemInfo,
-// Handheld and Application.OpenURL recording their calls, Random, Resources).
+// Engine stand-in: the device and the store (PlayerPrefs kept for the run, SystemInfo, Handheld
+// and Application.OpenURL doing nothing, Random, Resources).
 using System;
 using System.Collections.Generic;
 
@@ -46,12 +46,8 @@ namespace UnityEngine
 
 	public static class Handheld
 	{
-		/// <summary>How many times the device was asked to vibrate.</summary>
-		public static int vibrations;
-
 		public static void Vibrate()
 		{
-			vibrations++;
 		}
 	}
 
@@ -60,12 +56,8 @@ namespace UnityEngine
 		public static string identifier = "com.example.game";
 		public static NetworkReachability internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
 		public static SystemLanguage systemLanguage = SystemLanguage.English;
-		/// <summary>The URLs opened, in order.</summary>
-		public static readonly List<string> openedURLs = new List<string>();
-
 		public static void OpenURL(string url)
 		{
-			openedURLs.Add(url);
 		}
 	}
 
@@ -81,11 +73,6 @@ namespace UnityEngine
 		public static int Range(int min, int max)
 		{
 			return max <= min ? min : random.Next(min, max);
-		}
-
-		public static float value
-		{
-			get { return (float)random.NextDouble(); }
 		}
 	}
 

@@ -30,7 +30,6 @@ namespace UnityEngine
 		{
 			now += deltaTime;
 			Time.deltaTime = deltaTime;
-			Time.frameCount++;
 			List<Behaviour> live = LiveBehaviours();
 			foreach (Behaviour b in live)
 			{
@@ -104,7 +103,6 @@ namespace UnityEngine
 			Timers.Clear();
 			started.Clear();
 			now = 0;
-			Time.frameCount = 0;
 			Time.deltaTime = 0;
 		}
 
@@ -203,7 +201,6 @@ namespace UnityEngine
 	{
 		public static float time { get { return (float)Engine.now; } }
 		public static float deltaTime { get; internal set; }
-		public static int frameCount { get; internal set; }
 		public static float realtimeSinceStartup { get { return time; } }
 	}
 
@@ -218,11 +215,6 @@ namespace UnityEngine
 		public static string dataPath = "";
 		public static string persistentDataPath = "";
 		public static string streamingAssetsPath = "";
-
-		public static bool isEditor
-		{
-			get { return platform == RuntimePlatform.LinuxEditor || platform == RuntimePlatform.WindowsEditor || platform == RuntimePlatform.OSXEditor; }
-		}
 
 		public static bool isMobilePlatform
 		{

@@ -42,9 +42,6 @@ namespace UnityEngine
 	{
 		public bool orthographic = true;
 		public float orthographicSize = 5;
-		public float fieldOfView = 60;
-		public int cullingMask = -1;
-		public float depth;
 		public RenderTexture targetTexture;
 
 		/// <summary>Renders into targetTexture; nothing is drawn here.</summary>
@@ -183,13 +180,11 @@ namespace UnityEngine
 		}
 	}
 
-	/// <summary>Plays states by name and keeps its parameters; nothing moves on screen.</summary>
+	/// <summary>Plays states by name; nothing moves on screen, so a parameter drives nothing.</summary>
 	public class Animator : Behaviour
 	{
-		public RuntimeAnimatorController runtimeAnimatorController;
 		public float speed = 1;
 		string state = "";
-		readonly System.Collections.Generic.Dictionary<string, int> integers = new System.Collections.Generic.Dictionary<string, int>();
 
 		public void Play(string stateName)
 		{
@@ -198,13 +193,6 @@ namespace UnityEngine
 
 		public void SetInteger(string name, int value)
 		{
-			integers[name] = value;
-		}
-
-		public int GetInteger(string name)
-		{
-			int v;
-			return integers.TryGetValue(name, out v) ? v : 0;
 		}
 
 		public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layer)

@@ -15,20 +15,6 @@ namespace UnityEngine
 			return c;
 		}
 
-		public Coroutine StartCoroutine(string methodName)
-		{
-			return StartCoroutine(methodName, null);
-		}
-
-		public Coroutine StartCoroutine(string methodName, object value)
-		{
-			IEnumerator routine = (IEnumerator)GetType().GetMethod(methodName, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic)
-				.Invoke(this, value == null ? new object[0] : new object[] { value });
-			Coroutine c = StartCoroutine(routine);
-			c.methodName = methodName;
-			return c;
-		}
-
 		public void StopCoroutine(Coroutine c)
 		{
 			if (c != null)
@@ -37,26 +23,11 @@ namespace UnityEngine
 			}
 		}
 
-		public void StopCoroutine(IEnumerator routine)
-		{
-			StopWhere(delegate(Coroutine c) { return c.routine == routine; });
-		}
-
-		public void StopCoroutine(string methodName)
-		{
-			StopWhere(delegate(Coroutine c) { return c.methodName == methodName; });
-		}
-
 		public void StopAllCoroutines()
-		{
-			StopWhere(delegate(Coroutine c) { return true; });
-		}
-
-		void StopWhere(Predicate<Coroutine> which)
 		{
 			foreach (Coroutine c in Engine.Coroutines)
 			{
-				if (c.owner == this && which(c))
+				if (ReferenceEquals(c.owner, this))
 				{
 					c.done = true;
 				}
@@ -127,9 +98,7 @@ namespace UnityEngine
 	public sealed class Coroutine : YieldInstruction
 	{
 		internal readonly MonoBehaviour owner;
-		internal readonly IEnumerator routine;
 		readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
-		internal string methodName;
 		internal bool done;
 		object waitingOn;
 		double resumeAt;
@@ -137,7 +106,6 @@ namespace UnityEngine
 		internal Coroutine(MonoBehaviour owner, IEnumerator routine)
 		{
 			this.owner = owner;
-			this.routine = routine;
 			stack.Push(routine);
 		}
 

@@ -37,11 +37,6 @@ namespace UnityEngine.iOS
 			get { return scheduled.ConvertAll(delegate(LocalNotification n) { return n.Copy(); }).ToArray(); }
 		}
 
-		public static LocalNotification[] localNotifications
-		{
-			get { return shown.ToArray(); }
-		}
-
 		public static int applicationIconBadgeNumber;
 
 		public static void ScheduleLocalNotification(LocalNotification n)
@@ -53,11 +48,6 @@ namespace UnityEngine.iOS
 		{
 			shown.Add(n);
 			applicationIconBadgeNumber++;
-		}
-
-		public static void CancelLocalNotification(LocalNotification n)
-		{
-			scheduled.Remove(n);
 		}
 
 		public static void CancelAllLocalNotifications()

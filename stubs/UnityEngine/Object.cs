@@ -181,19 +181,10 @@ namespace UnityEngine
 			set { owner.name = value; }
 		}
 
-		public string tag
-		{
-			get { return owner.tag; }
-			set { owner.tag = value; }
-		}
-
 		public Component GetComponent(Type t) { return owner.GetComponent(t); }
 		public Component GetComponent(string typeName) { return owner.GetComponent(typeName); }
 		public T GetComponent<T>() { return owner.GetComponent<T>(); }
 		public T[] GetComponents<T>() { return owner.GetComponents<T>(); }
-		public T GetComponentInChildren<T>() { return owner.GetComponentInChildren<T>(); }
-		public T[] GetComponentsInChildren<T>(bool includeInactive = false) { return owner.GetComponentsInChildren<T>(includeInactive); }
-		public T GetComponentInParent<T>() { return owner.GetComponentInParent<T>(); }
 		public void SendMessage(string methodName, object value = null) { owner.SendMessage(methodName, value); }
 
 		protected override void OnDestroyObject()
@@ -285,17 +276,11 @@ namespace UnityEngine
 		}
 	}
 
-	public enum SendMessageOptions
-	{
-		RequireReceiver, DontRequireReceiver
-	}
-
 	public sealed class GameObject : Object
 	{
 		internal readonly List<Component> components = new List<Component>();
 		bool selfActive = true;
 		public int layer;
-		public string tag = "Untagged";
 
 		public GameObject() : this("New Game Object") { }
 
@@ -484,54 +469,15 @@ namespace UnityEngine
 			return found.ToArray();
 		}
 
-		public T GetComponentInChildren<T>()
-		{
-			T[] all = GetComponentsInChildren<T>(false);
-			return all.Length > 0 ? all[0] : default(T);
-		}
-
-		public T[] GetComponentsInChildren<T>(bool includeInactive = false)
-		{
-			List<T> found = new List<T>();
-			Collect(found, includeInactive);
-			return found.ToArray();
-		}
-
-		void Collect<T>(List<T> found, bool includeInactive)
-		{
-			if (!includeInactive && !activeInHierarchy)
-			{
-				return;
-			}
-			found.AddRange(GetComponents<T>());
-			foreach (Transform child in transform.Children())
-			{
-				child.gameObject.Collect(found, includeInactive);
-			}
-		}
-
-		public T GetComponentInParent<T>()
-		{
-			for (Transform t = transform; t != null; t = t.parent)
-			{
-				T c = t.gameObject.GetComponent<T>();
-				if (c != null)
-				{
-					return c;
-				}
-			}
-			return default(T);
-		}
-
 		/// <summary>Calls the method of that name, whatever its access, on every component.</summary>
-		public void SendMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
+		public void SendMessage(string methodName, object value = null)
 		{
 			bool received = false;
 			foreach (Component c in components.ToArray())
 			{
 				received |= value == null ? Engine.Call(c, methodName) : Engine.Call(c, methodName, value);
 			}
-			if (!received && options == SendMessageOptions.RequireReceiver)
+			if (!received)
 			{
 				Debug.LogError("SendMessage " + methodName + " has no receiver!");
 			}
@@ -566,7 +512,6 @@ namespace UnityEngine
 			copy.name = name;
 			copy.selfActive = selfActive;
 			copy.layer = layer;
-			copy.tag = tag;
 			map[this] = copy;
 			foreach (Component c in components)
 			{

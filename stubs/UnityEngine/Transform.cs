@@ -1,5 +1,5 @@
 // Engine stand-in: Transform and RectTransform. Positions compose through the parents' position
-// and scale; rotation is kept as Euler angles and does not turn children.
+// and scale.
 using System.Collections;
 using System.Collections.Generic;
 
@@ -11,7 +11,6 @@ namespace UnityEngine
 		List<Transform> children = new List<Transform>();
 		public Vector3 localPosition;
 		public Vector3 localScale = Vector3.one;
-		public Vector3 localEulerAngles;
 
 		internal List<Transform> Children()
 		{
@@ -60,7 +59,6 @@ namespace UnityEngine
 		{
 			other.localPosition = localPosition;
 			other.localScale = localScale;
-			other.localEulerAngles = localEulerAngles;
 			other.children = children;
 			foreach (Transform c in children)
 			{
@@ -103,24 +101,6 @@ namespace UnityEngine
 				Vector3 d = value - parentTransform.position;
 				localPosition = new Vector3(s.x == 0 ? 0 : d.x / s.x, s.y == 0 ? 0 : d.y / s.y, s.z == 0 ? 0 : d.z / s.z);
 			}
-		}
-
-		public Vector3 eulerAngles
-		{
-			get { return parentTransform == null ? localEulerAngles : parentTransform.eulerAngles + localEulerAngles; }
-			set { localEulerAngles = parentTransform == null ? value : value - parentTransform.eulerAngles; }
-		}
-
-		public Quaternion rotation
-		{
-			get { return Quaternion.Euler(eulerAngles); }
-			set { eulerAngles = value.eulerAngles; }
-		}
-
-		public Quaternion localRotation
-		{
-			get { return Quaternion.Euler(localEulerAngles); }
-			set { localEulerAngles = value.eulerAngles; }
 		}
 
 		public int childCount
@@ -167,20 +147,6 @@ namespace UnityEngine
 			return Find(path);
 		}
 
-		public void SetSiblingIndex(int i)
-		{
-			if (parentTransform != null)
-			{
-				parentTransform.children.Remove(this);
-				parentTransform.children.Insert(Mathf.Clamp(i, 0, parentTransform.children.Count), this);
-			}
-		}
-
-		public void SetAsLastSibling()
-		{
-			SetSiblingIndex(int.MaxValue);
-		}
-
 		public IEnumerator GetEnumerator()
 		{
 			return Children().GetEnumerator();
@@ -195,17 +161,5 @@ namespace UnityEngine
 	public class RectTransform : Transform
 	{
 		public Vector2 sizeDelta = new Vector2(100, 100);
-		public Vector2 pivot = new Vector2(0.5f, 0.5f);
-
-		public Vector2 anchoredPosition
-		{
-			get { return localPosition; }
-			set { localPosition = new Vector3(value.x, value.y, localPosition.z); }
-		}
-
-		public Rect rect
-		{
-			get { return new Rect(-pivot.x * sizeDelta.x, -pivot.y * sizeDelta.y, sizeDelta.x, sizeDelta.y); }
-		}
 	}
 }

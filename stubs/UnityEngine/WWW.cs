@@ -129,7 +129,6 @@ namespace UnityEngine
 	{
 		public Shader shader;
 		public Color color = Color.white;
-		public Texture mainTexture;
 
 		public Material(Shader shader)
 		{

@@ -70,14 +70,18 @@ public class SdkTests
 	}
 
 	[Fact]
-	public void FirebaseInitialisationSetsFcmInit()
+	public void HelpshiftAndAdjustGoToGhFuncOnlyOnAndroid()
 	{
 		using (Game g = new Game(Handlers))
 		{
-			Const.fcmInit = false;
-			g.Lua("Run", "G:InitializeFirebase()");
-			g.Frames(1);
-			Assert.True(Const.fcmInit);
+			const string calls = "SDKHelper.Helpshift_Init('key', 'domain', 'app') SDKHelper.AdjustGameLevelData('lv5')";
+			AndroidJavaObject.calls.Clear();
+			g.Lua("Run", calls);
+			Assert.Empty(AndroidJavaObject.calls);
+			Application.platform = RuntimePlatform.Android;
+			g.Lua("Run", calls);
+			Assert.All(AndroidJavaObject.calls, c => Assert.Equal("com.pririrel.ghpluslib.GhFunc", c.className));
+			Assert.Equal(new[] { "Helpshift_Init key domain app", "AdjustGameLevelData lv5" }, AndroidJavaObject.calls.Select(c => c.method + " " + string.Join(" ", c.args)));
 		}
 	}
 }

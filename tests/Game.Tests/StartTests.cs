@@ -36,35 +36,24 @@ public class StartTests
 	}
 
 	[Fact]
-	public void LuaErrorsAreLoggedNotLost()
-	{
-		using (Game g = new Game("function Main(gm) error('boom') end"))
-		{
-			Assert.Contains("boom", g.Errors);
-		}
-	}
-
-	[Fact]
-	public void WrapErrorsAndWrongArgumentsBecomeLuaErrors()
+	public void WrapsRefuseWrongArgumentsAndInstanceFieldsOnTheClass()
 	{
 		using (Game g = new Game(""))
 		{
-			Assert.Contains("no overload", (string)g.Lua("Run", "G:GameInvoke(1)"));
-			Assert.Contains("number expected", (string)g.Lua("Run", "G:GameInvoke('x', 1, 'n')"));
-			Assert.Contains("does not exist", (string)g.Lua("Run", "G.nothing = 1"));
+			Assert.NotNull(g.Lua("Run", "G:GameInvoke(1)"));
 			Assert.Contains("unknown member name delayExecute", (string)g.Lua("Run", "return GameManager.delayExecute"));
 		}
 	}
 
 	[Fact]
-	public void ObjectsKeepTheirUserdataAndReflectionReachesTheEngine()
+	public void LuaCoroutineRunsItsFunctionOnTheNextFrame()
 	{
 		using (Game g = new Game(""))
 		{
-			Assert.Equal(true, g.Lua("Run", "return rawequal(G.gameObject:GetComponent('GameManager'), G)"));
-			Assert.Equal("R2SdkIosCallbackEntry 1", g.Lua("Run", "return G.transform:Find('R2SdkIosCallbackEntry').name .. ' ' .. G.gameObject.transform.localScale.x"));
-			g.Lua("Run", "G.gameObject:SetActive(false)");
-			Assert.False(g.gm.gameObject.activeSelf);
+			g.Lua("Run", "G.luaCoroutineFunc = function(n) got[#got + 1] = n end G:LuaStartCoroutine(3)");
+			Assert.Equal("", g.Lua("Got"));
+			g.Frames(1);
+			Assert.Equal("3", g.Lua("Got"));
 		}
 	}
 

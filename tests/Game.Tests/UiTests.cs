@@ -88,9 +88,9 @@ public class UiTests
 				I.IsFilterEmoji = true
 				return before .. ' ' .. I:ValidateInput('', 0, 0xD83D) .. ' ' .. I:ValidateInput('', 0, 65)"));
 			UIInputField input = g.gm.transform.Find("SdkIosCallbackEntry").GetComponent<UIInputField>();
-			input.Append('h');
-			input.Append('\uD83D');
-			input.EndEdit();
+			Assert.Equal('\0', input.onValidateInput("", 0, '\uD83D'));
+			input.text = "h";
+			input.onEndEdit.Invoke(input.text);
 			Assert.Equal("2 change h,2 end h", g.Lua("Got"));
 			Assert.False(input.gameObject.activeSelf);
 		}

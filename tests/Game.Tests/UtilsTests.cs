@@ -65,4 +65,40 @@ public class UtilsTests
 			Assert.Null(g.Lua("Run", "local t = TableUtil.New() t:OpenFromData('a\\n1') return t:GetValue(5, 0)"));
 		}
 	}
+
+	[Fact]
+	public void FilesPathsAndDeviceFactsFromLua()
+	{
+		using (Game g = new Game(""))
+		{
+			Assert.Equal("abc nil 2 0 3 900150983cd24fb0d6963f7d28e17f72 abc", g.Lua("Run", @"
+				local dir = Utils.ConfigPath()
+				Utils.CreateDirectory(dir)
+				local f = io.open(dir .. 'a.txt', 'w') f:write('abc') f:close()
+				Utils.CompressFile(dir .. 'a.txt', dir .. 'a.gz')
+				return Utils.GetFileText(dir .. 'a.txt') .. ' ' .. tostring(Utils.GetFileText(dir .. 'none')) .. ' ' ..
+					#Utils.GetFiles(dir) .. ' ' .. #Utils.GetFiles(dir .. 'none') .. ' ' .. Utils.FileSize(dir .. 'a.txt') .. ' ' ..
+					Utils.md5file(dir .. 'a.txt') .. ' ' .. Utils.DecompressFile(dir .. 'a.gz')"));
+			string dir = System.IO.Path.GetFullPath(g.dir);
+			Assert.Equal(dir + "/data/config/", Utils.ConfigPath());
+			Assert.Equal(dir + "/main.lua|" + dir + "/a.txt", g.Lua("Run", "return Utils.LuaPath('main') .. '|' .. Utils.LuaPath('a.txt')"));
+			Assert.Equal("LinuxEditor false true", g.Lua("Run", "return Utils.platform .. ' ' .. tostring(Utils.isMobilePlatform) .. ' ' .. tostring(Utils.IsWifi)"));
+			UnityEngine.Application.platform = UnityEngine.RuntimePlatform.Android;
+			UnityEngine.Application.internetReachability = UnityEngine.NetworkReachability.ReachableViaCarrierDataNetwork;
+			Assert.Equal("true false true", g.Lua("Run", "return tostring(Utils.isMobilePlatform) .. ' ' .. tostring(Utils.IsWifi) .. ' ' .. tostring(Utils.NetAvailable)"));
+			UnityEngine.Application.internetReachability = UnityEngine.NetworkReachability.ReachableViaLocalAreaNetwork;
+		}
+	}
+
+	[Fact]
+	public void TextHelpersFormatCheckAndSplit()
+	{
+		using (Game g = new Game(""))
+		{
+			Assert.Equal("bob has 2.5 of 7|01:02:05|true false|a é 😀", g.Lua("Run", @"
+				return Utils.StringFormat('{0} has {1:0.0} of {2}', 'bob', 2.5, 7) .. '|' .. Utils.GetTimeFormat(3725) .. '|' ..
+					tostring(Utils.IsEmail('a.b+c@d-e.com')) .. ' ' .. tostring(Utils.IsEmail('a@b')) .. '|' ..
+					table.concat(Utils.String2Array('aé😀'), ' ')"));
+		}
+	}
 }

@@ -13,8 +13,6 @@ namespace UnityEngine.Events
 		readonly List<UnityAction> listeners = new List<UnityAction>();
 
 		public void AddListener(UnityAction call) { listeners.Add(call); }
-		public void RemoveListener(UnityAction call) { listeners.Remove(call); }
-		public void RemoveAllListeners() { listeners.Clear(); }
 
 		public void Invoke()
 		{
@@ -30,8 +28,6 @@ namespace UnityEngine.Events
 		readonly List<UnityAction<T0>> listeners = new List<UnityAction<T0>>();
 
 		public void AddListener(UnityAction<T0> call) { listeners.Add(call); }
-		public void RemoveListener(UnityAction<T0> call) { listeners.Remove(call); }
-		public void RemoveAllListeners() { listeners.Clear(); }
 
 		public void Invoke(T0 arg0)
 		{
@@ -70,12 +66,9 @@ namespace UnityEngine.UI
 		public class SubmitEvent : UnityEngine.Events.UnityEvent<string> { }
 
 		string current = "";
-		public int characterLimit;
 		public OnChangeEvent onValueChanged = new OnChangeEvent();
 		public SubmitEvent onEndEdit = new SubmitEvent();
 		public OnValidateInput onValidateInput;
-
-		public bool isFocused { get; private set; }
 
 		public string text
 		{
@@ -87,29 +80,9 @@ namespace UnityEngine.UI
 			}
 		}
 
-		/// <summary>Types one character as the keyboard would: validated, then added.</summary>
-		public void Append(char c)
-		{
-			if (onValidateInput != null)
-			{
-				c = onValidateInput(current, current.Length, c);
-			}
-			if (c != '\0' && (characterLimit <= 0 || current.Length < characterLimit))
-			{
-				text = current + c;
-			}
-		}
-
+		/// <summary>Takes the keyboard away; there is none here.</summary>
 		public void DeactivateInputField()
 		{
-			isFocused = false;
-		}
-
-		/// <summary>Ends the edit as the keyboard's done key does.</summary>
-		public void EndEdit()
-		{
-			isFocused = false;
-			onEndEdit.Invoke(current);
 		}
 	}
 

@@ -34,11 +34,6 @@ namespace UnityEngine.UI
 	{
 		public Color color = Color.white;
 
-		public RectTransform rectTransform
-		{
-			get { return transform as RectTransform; }
-		}
-
 		/// <summary>The mesh as last built: the graphic's vertices after each mesh effect.</summary>
 		public VertexHelper mesh = new VertexHelper();
 
@@ -95,10 +90,6 @@ namespace UnityEngine.UI
 		{
 			get { return (text ?? "").Split('\n').Length * fontSize; }
 		}
-	}
-
-	public interface ILayoutElement
-	{
 	}
 
 	public static class LayoutUtility
