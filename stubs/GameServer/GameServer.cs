@@ -153,8 +153,15 @@ public class GameServer
 		}
 		else if (method == "GET")
 		{
-			status = File.Exists(file) ? status : "404 Not Found";
-			answer = File.Exists(file) ? File.ReadAllBytes(file) : Encoding.UTF8.GetBytes("not found");
+			if (File.Exists(file))
+			{
+				answer = File.ReadAllBytes(file);
+			}
+			else
+			{
+				status = "404 Not Found";
+				answer = Encoding.UTF8.GetBytes("not found");
+			}
 		}
 		else
 		{
