@@ -139,7 +139,8 @@ public class NetworkTests : IDisposable
 		using (Game g = new Game(Lua))
 		{
 			g.Lua("Run", "NM:HttpGetEx('not a url')");
-			Assert.True(g.Until(() => ((string)g.Lua("Got")).StartsWith("http 0 ") && ((string)g.Lua("Got")).Length > 7), (string)g.Lua("Got"));
+			Assert.True(g.Until(() => ((string)g.Lua("Got")).StartsWith("http 0 ")), (string)g.Lua("Got"));
+			Assert.Matches("^http 0 .+", (string)g.Lua("Got"));
 		}
 	}
 
