@@ -34,6 +34,7 @@ public class UIAsyncImageDownload : MonoBehaviour {
 	IEnumerator DownloadImage(string url)
 	{
 		LogUtil.GetInstance ().WriteGame ("[DownLoading]:" + url);
+		string textureName = Utils.ImagePath() + Utils.md5 (url);
 		WWW www = new WWW( url );
 		yield return www;
 		if( www.error != null)
@@ -48,9 +49,11 @@ public class UIAsyncImageDownload : MonoBehaviour {
 				// RepeatDownloadImage needs this string changed too.
 				Invoke ("RepeatDownloadImage", 5f);
 			}
+			www.Dispose();
 			yield break;
 		}
 		m_Texture2D = www.texture;
+		www.Dispose();
 		//read texture into a new Texture2D
 		LogUtil.GetInstance ().WriteGame ("[DownLoading Texture2D width=]:" + m_Texture2D.width + " height=" + m_Texture2D.height);
 		//<span lang="JA">新しいSpriteを作る:</span>
@@ -58,17 +61,19 @@ public class UIAsyncImageDownload : MonoBehaviour {
 		//<span lang="JA">テクスチャをSpriteに変換:</span>
 		tempSprite = Sprite.Create(m_Texture2D, new Rect(0, 0, m_Texture2D.width, m_Texture2D.height), new Vector2(0,0)); 
 		//<span lang="JA">Spriteを作ったらSpriteを貼り付けるコンポネント:(</span>ここでImageコンポネントを取って来る)
-		GetComponent<Image>().sprite = tempSprite;
+		// A later SetAsyncImage or SetImage has asked for another picture: keep showing that one.
+		if (m_TextureName == textureName)
+			GetComponent<Image>().sprite = tempSprite;
 		yield return new WaitForEndOfFrame();
 
-		byte[] jpgData = m_Texture2D.EncodeToJPG();
+		byte[] jpgData = tempSprite.texture.EncodeToJPG();
 		//创建储存文件夹
 		if (!Directory.Exists (Utils.ImagePath ())) 
 		{
 			Directory.CreateDirectory (Utils.ImagePath ());
 		}
 		// The image is always saved as JPG data, whatever format the server sent.
-		File.WriteAllBytes (m_TextureName, jpgData);
+		File.WriteAllBytes (textureName, jpgData);
 		yield return null;
 	}
 

@@ -95,6 +95,26 @@ public class NetworkTests : IDisposable
 	}
 
 	[Fact]
+	public void ASecondImageAskedDuringADownloadKeepsEachFileAndShowsTheLast()
+	{
+		using (Game g = new Game(Lua))
+		{
+			File.WriteAllText(Path.Combine(root, "a.jpg"), "A");
+			File.WriteAllText(Path.Combine(root, "b.jpg"), "B");
+			string a = "http://127.0.0.1:" + server.Port + "/a.jpg", b = "http://127.0.0.1:" + server.Port + "/b.jpg";
+			string fileA = Utils.ImagePath() + Utils.md5(a), fileB = Utils.ImagePath() + Utils.md5(b);
+			g.Lua("Run", "Utils.AddComponent(G.gameObject, 'UnityEngine.UI', 'Image') D = Utils.AddComponent(G.gameObject, '', 'UIAsyncImageDownload') D:SetAsyncImage('" + a + "') D:SetAsyncImage('" + b + "')");
+			System.Threading.Thread.Sleep(500); // both answers arrive before the next frame resumes them
+			Assert.True(g.Until(() => File.Exists(fileA) && File.Exists(fileB)));
+			Assert.Equal("A B", File.ReadAllText(fileA) + " " + File.ReadAllText(fileB));
+			File.Delete(fileA);
+			g.Lua("Run", "D:SetAsyncImage('" + a + "') D:SetAsyncImage('" + b + "')");
+			Assert.True(g.Until(() => File.Exists(fileA)));
+			Assert.Equal("B", System.Text.Encoding.UTF8.GetString(g.gm.GetComponent<UnityEngine.UI.Image>().sprite.texture.EncodeToJPG()));
+		}
+	}
+
+	[Fact]
 	public void PrefabLoadsAndSceneChangeFlips()
 	{
 		using (Game g = new Game(Lua))
