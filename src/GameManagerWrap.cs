@@ -57,16 +57,13 @@ public class GameManagerWrap
 	[MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
 	private static int get_uluaMgr(IntPtr L)
 	{
-		object luaObject = LuaScriptMgr.GetLuaObject(L, 1);
-		GameManager gameManager = (GameManager)luaObject;
-		// The cast makes this use Unity's equality, so a destroyed GameManager counts as null as
-		// well as a real null.
-		if ((UnityEngine.Object)gameManager == (UnityEngine.Object)null)
+		GameManager gameManager = (GameManager)LuaScriptMgr.GetLuaObject(L, 1);
+		// Unity's equality counts a destroyed GameManager as null as well as a real null.
+		if (gameManager == null)
 		{
-			LuaTypes lhs = LuaDLL.lua_type(L, 1);
 			// A table at index 1 means the member was read from the class table rather than an
 			// instance, so the error names an unknown member instead of a nil index.
-			if (lhs == LuaTypes.LUA_TTABLE)
+			if (LuaDLL.lua_type(L, 1) == LuaTypes.LUA_TTABLE)
 			{
 				LuaDLL.luaL_error(L, "unknown member name uluaMgr");
 			}
@@ -90,12 +87,10 @@ public class GameManagerWrap
 	[MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
 	private static int get_delayExecute(IntPtr L)
 	{
-		object luaObject = LuaScriptMgr.GetLuaObject(L, 1);
-		GameManager gameManager = (GameManager)luaObject;
-		if ((UnityEngine.Object)gameManager == (UnityEngine.Object)null)
+		GameManager gameManager = (GameManager)LuaScriptMgr.GetLuaObject(L, 1);
+		if (gameManager == null)
 		{
-			LuaTypes lhs = LuaDLL.lua_type(L, 1);
-			if (lhs == LuaTypes.LUA_TTABLE)
+						if (LuaDLL.lua_type(L, 1) == LuaTypes.LUA_TTABLE)
 			{
 				LuaDLL.luaL_error(L, "unknown member name delayExecute");
 			}
@@ -104,19 +99,17 @@ public class GameManagerWrap
 				LuaDLL.luaL_error(L, "attempt to index delayExecute on a nil value");
 			}
 		}
-		LuaScriptMgr.Push(L, (Delegate)gameManager.delayExecute);
+		LuaScriptMgr.Push(L, gameManager.delayExecute);
 		return 1;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
 	private static int get_luaCoroutineFunc(IntPtr L)
 	{
-		object luaObject = LuaScriptMgr.GetLuaObject(L, 1);
-		GameManager gameManager = (GameManager)luaObject;
-		if ((UnityEngine.Object)gameManager == (UnityEngine.Object)null)
+		GameManager gameManager = (GameManager)LuaScriptMgr.GetLuaObject(L, 1);
+		if (gameManager == null)
 		{
-			LuaTypes lhs = LuaDLL.lua_type(L, 1);
-			if (lhs == LuaTypes.LUA_TTABLE)
+						if (LuaDLL.lua_type(L, 1) == LuaTypes.LUA_TTABLE)
 			{
 				LuaDLL.luaL_error(L, "unknown member name luaCoroutineFunc");
 			}
@@ -125,19 +118,17 @@ public class GameManagerWrap
 				LuaDLL.luaL_error(L, "attempt to index luaCoroutineFunc on a nil value");
 			}
 		}
-		LuaScriptMgr.Push(L, (Delegate)gameManager.luaCoroutineFunc);
+		LuaScriptMgr.Push(L, gameManager.luaCoroutineFunc);
 		return 1;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
 	private static int set_uluaMgr(IntPtr L)
 	{
-		object luaObject = LuaScriptMgr.GetLuaObject(L, 1);
-		GameManager gameManager = (GameManager)luaObject;
-		if ((UnityEngine.Object)gameManager == (UnityEngine.Object)null)
+		GameManager gameManager = (GameManager)LuaScriptMgr.GetLuaObject(L, 1);
+		if (gameManager == null)
 		{
-			LuaTypes lhs = LuaDLL.lua_type(L, 1);
-			if (lhs == LuaTypes.LUA_TTABLE)
+						if (LuaDLL.lua_type(L, 1) == LuaTypes.LUA_TTABLE)
 			{
 				LuaDLL.luaL_error(L, "unknown member name uluaMgr");
 			}
@@ -161,12 +152,10 @@ public class GameManagerWrap
 	[MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
 	private static int set_delayExecute(IntPtr L)
 	{
-		object luaObject = LuaScriptMgr.GetLuaObject(L, 1);
-		GameManager gameManager = (GameManager)luaObject;
-		if ((UnityEngine.Object)gameManager == (UnityEngine.Object)null)
+		GameManager gameManager = (GameManager)LuaScriptMgr.GetLuaObject(L, 1);
+		if (gameManager == null)
 		{
-			LuaTypes lhs = LuaDLL.lua_type(L, 1);
-			if (lhs == LuaTypes.LUA_TTABLE)
+						if (LuaDLL.lua_type(L, 1) == LuaTypes.LUA_TTABLE)
 			{
 				LuaDLL.luaL_error(L, "unknown member name delayExecute");
 			}
@@ -177,8 +166,7 @@ public class GameManagerWrap
 		}
 		// A value that is not a Lua function is taken as an existing GameManager.LuaExecute
 		// delegate object.
-		LuaTypes lhs2 = LuaDLL.lua_type(L, 3);
-		if (lhs2 != LuaTypes.LUA_TFUNCTION)
+		if (LuaDLL.lua_type(L, 3) != LuaTypes.LUA_TFUNCTION)
 		{
 			gameManager.delayExecute = (GameManager.LuaExecute)LuaScriptMgr.GetNetObject(L, 3, typeof(GameManager.LuaExecute));
 		}
@@ -201,12 +189,10 @@ public class GameManagerWrap
 	[MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
 	private static int set_luaCoroutineFunc(IntPtr L)
 	{
-		object luaObject = LuaScriptMgr.GetLuaObject(L, 1);
-		GameManager gameManager = (GameManager)luaObject;
-		if ((UnityEngine.Object)gameManager == (UnityEngine.Object)null)
+		GameManager gameManager = (GameManager)LuaScriptMgr.GetLuaObject(L, 1);
+		if (gameManager == null)
 		{
-			LuaTypes lhs = LuaDLL.lua_type(L, 1);
-			if (lhs == LuaTypes.LUA_TTABLE)
+						if (LuaDLL.lua_type(L, 1) == LuaTypes.LUA_TTABLE)
 			{
 				LuaDLL.luaL_error(L, "unknown member name luaCoroutineFunc");
 			}
@@ -215,8 +201,7 @@ public class GameManagerWrap
 				LuaDLL.luaL_error(L, "attempt to index luaCoroutineFunc on a nil value");
 			}
 		}
-		LuaTypes lhs2 = LuaDLL.lua_type(L, 3);
-		if (lhs2 != LuaTypes.LUA_TFUNCTION)
+		if (LuaDLL.lua_type(L, 3) != LuaTypes.LUA_TFUNCTION)
 		{
 			gameManager.luaCoroutineFunc = (GameManager.LuaExecute)LuaScriptMgr.GetNetObject(L, 3, typeof(GameManager.LuaExecute));
 		}
@@ -251,10 +236,10 @@ public class GameManagerWrap
 		// number and is narrowed to float.
 		LuaScriptMgr.CheckArgsCount(L, 4);
 		GameManager gameManager = (GameManager)LuaScriptMgr.GetUnityObjectSelf(L, 1, "GameManager");
-		float num = (float)LuaScriptMgr.GetNumber(L, 2);
-		object varObject = LuaScriptMgr.GetVarObject(L, 3);
-		string luaString = LuaScriptMgr.GetLuaString(L, 4);
-		gameManager.GameInvoke(num, varObject, luaString);
+		float delay = (float)LuaScriptMgr.GetNumber(L, 2);
+		object arg = LuaScriptMgr.GetVarObject(L, 3);
+		string name = LuaScriptMgr.GetLuaString(L, 4);
+		gameManager.GameInvoke(delay, arg, name);
 		return 0;
 	}
 
@@ -263,8 +248,8 @@ public class GameManagerWrap
 	{
 		LuaScriptMgr.CheckArgsCount(L, 2);
 		GameManager gameManager = (GameManager)LuaScriptMgr.GetUnityObjectSelf(L, 1, "GameManager");
-		string luaString = LuaScriptMgr.GetLuaString(L, 2);
-		gameManager.GameInvoke_Stop(luaString);
+		string name = LuaScriptMgr.GetLuaString(L, 2);
+		gameManager.GameInvoke_Stop(name);
 		return 0;
 	}
 
@@ -274,8 +259,8 @@ public class GameManagerWrap
 		LuaScriptMgr.CheckArgsCount(L, 2);
 		GameManager gameManager = (GameManager)LuaScriptMgr.GetUnityObjectSelf(L, 1, "GameManager");
 		// The cast truncates toward zero, so 2.9 becomes 2 and -1.5 becomes -1.
-		int num = (int)LuaScriptMgr.GetNumber(L, 2);
-		gameManager.LuaStartCoroutine(num);
+		int n = (int)LuaScriptMgr.GetNumber(L, 2);
+		gameManager.LuaStartCoroutine(n);
 		return 0;
 	}
 
@@ -284,10 +269,10 @@ public class GameManagerWrap
 	{
 		LuaScriptMgr.CheckArgsCount(L, 4);
 		GameManager gameManager = (GameManager)LuaScriptMgr.GetUnityObjectSelf(L, 1, "GameManager");
-		string luaString = LuaScriptMgr.GetLuaString(L, 2);
-		string luaString2 = LuaScriptMgr.GetLuaString(L, 3);
-		string luaString3 = LuaScriptMgr.GetLuaString(L, 4);
-		gameManager.UploadFile(luaString, luaString2, luaString3);
+		string url = LuaScriptMgr.GetLuaString(L, 2);
+		string filePath = LuaScriptMgr.GetLuaString(L, 3);
+		string fieldName = LuaScriptMgr.GetLuaString(L, 4);
+		gameManager.UploadFile(url, filePath, fieldName);
 		return 0;
 	}
 
@@ -306,8 +291,8 @@ public class GameManagerWrap
 	{
 		LuaScriptMgr.CheckArgsCount(L, 2);
 		GameManager gameManager = (GameManager)LuaScriptMgr.GetUnityObjectSelf(L, 1, "GameManager");
-		string luaString = LuaScriptMgr.GetLuaString(L, 2);
-		gameManager.LatMessage(luaString);
+		string msg = LuaScriptMgr.GetLuaString(L, 2);
+		gameManager.LatMessage(msg);
 		return 0;
 	}
 
@@ -326,10 +311,10 @@ public class GameManagerWrap
 		LuaScriptMgr.CheckArgsCount(L, 2);
 		// Both sides are compared as UnityEngine.Object, so a destroyed GameManager equals nil
 		// under Lua's ==.
-		UnityEngine.Object @object = LuaScriptMgr.GetLuaObject(L, 1) as UnityEngine.Object;
-		UnityEngine.Object object2 = LuaScriptMgr.GetLuaObject(L, 2) as UnityEngine.Object;
-		bool flag = @object == object2;
-		LuaScriptMgr.Push(L, flag);
+		UnityEngine.Object obj1 = LuaScriptMgr.GetLuaObject(L, 1) as UnityEngine.Object;
+		UnityEngine.Object obj2 = LuaScriptMgr.GetLuaObject(L, 2) as UnityEngine.Object;
+		bool o = obj1 == obj2;
+		LuaScriptMgr.Push(L, o);
 		return 1;
 	}
 }
