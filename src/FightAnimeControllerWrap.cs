@@ -32,7 +32,7 @@ public class FightAnimeControllerWrap
 	[AOT.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
 	private static int GetClassType(System.IntPtr L)
 	{
-		LuaInterface.LuaScriptMgr.Push(L, FightAnimeControllerWrap.classType);
+		LuaInterface.LuaScriptMgr.Push(L, classType);
 		return 1;
 	}
 

@@ -53,7 +53,7 @@ public class FightCharacterWrap
 	[AOT.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
 	private static int GetClassType(System.IntPtr L)
 	{
-		LuaInterface.LuaScriptMgr.Push(L, FightCharacterWrap.classType);
+		LuaInterface.LuaScriptMgr.Push(L, classType);
 		return 1;
 	}
 

@@ -38,7 +38,7 @@ public class NativeNotificationManagerWrap
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int GetClassType(IntPtr L)
 	{
-		LuaScriptMgr.Push(L, NativeNotificationManagerWrap.classType);
+		LuaScriptMgr.Push(L, classType);
 		return 1;
 	}
 
@@ -47,28 +47,28 @@ public class NativeNotificationManagerWrap
 	{
 		// The stack count includes the instance at index 1, so 4 and 6 mean three and five script
 		// arguments.
-		int num = LuaDLL.lua_gettop(L);
+		int count = LuaDLL.lua_gettop(L);
 		// Overload taking text, a DateTime userdata and a flag.
-		if (num == 4)
+		if (count == 4)
 		{
 			NativeNotificationManager nativeNotificationManager = (NativeNotificationManager)LuaScriptMgr.GetUnityObjectSelf(L, 1, "NativeNotificationManager");
-			string luaString = LuaScriptMgr.GetLuaString(L, 2);
+			string text = LuaScriptMgr.GetLuaString(L, 2);
 			DateTime date = (DateTime)LuaScriptMgr.GetNetObject(L, 3, typeof(DateTime));
-			bool boolean = LuaScriptMgr.GetBoolean(L, 4);
-			nativeNotificationManager.Message(luaString, date, boolean);
+			bool repeat = LuaScriptMgr.GetBoolean(L, 4);
+			nativeNotificationManager.Message(text, date, repeat);
 			return 0;
 		}
 		// Overload taking two strings, a number, a flag and a number; numbers are truncated toward
 		// zero, so 2.9 becomes 2.
-		if (num == 6)
+		if (count == 6)
 		{
-			NativeNotificationManager nativeNotificationManager2 = (NativeNotificationManager)LuaScriptMgr.GetUnityObjectSelf(L, 1, "NativeNotificationManager");
-			string luaString2 = LuaScriptMgr.GetLuaString(L, 2);
-			string luaString3 = LuaScriptMgr.GetLuaString(L, 3);
-			int num2 = (int)LuaScriptMgr.GetNumber(L, 4);
-			bool boolean2 = LuaScriptMgr.GetBoolean(L, 5);
-			int num3 = (int)LuaScriptMgr.GetNumber(L, 6);
-			nativeNotificationManager2.Message(luaString2, luaString3, num2, boolean2, num3);
+			NativeNotificationManager nativeNotificationManager = (NativeNotificationManager)LuaScriptMgr.GetUnityObjectSelf(L, 1, "NativeNotificationManager");
+			string title = LuaScriptMgr.GetLuaString(L, 2);
+			string body = LuaScriptMgr.GetLuaString(L, 3);
+			int delay = (int)LuaScriptMgr.GetNumber(L, 4);
+			bool repeat = LuaScriptMgr.GetBoolean(L, 5);
+			int id = (int)LuaScriptMgr.GetNumber(L, 6);
+			nativeNotificationManager.Message(title, body, delay, repeat, id);
 			return 0;
 		}
 		// Any other argument count ends in a Lua error.
@@ -99,9 +99,9 @@ public class NativeNotificationManagerWrap
 	{
 		LuaScriptMgr.CheckArgsCount(L, 3);
 		NativeNotificationManager nativeNotificationManager = (NativeNotificationManager)LuaScriptMgr.GetUnityObjectSelf(L, 1, "NativeNotificationManager");
-		string luaString = LuaScriptMgr.GetLuaString(L, 2);
-		string luaString2 = LuaScriptMgr.GetLuaString(L, 3);
-		nativeNotificationManager.Notify(luaString, luaString2);
+		string title = LuaScriptMgr.GetLuaString(L, 2);
+		string body = LuaScriptMgr.GetLuaString(L, 3);
+		nativeNotificationManager.Notify(title, body);
 		return 0;
 	}
 
@@ -113,8 +113,8 @@ public class NativeNotificationManagerWrap
 		// Unity's == also treats a destroyed object as equal to null.
 		UnityEngine.Object left = LuaScriptMgr.GetLuaObject(L, 1) as UnityEngine.Object;
 		UnityEngine.Object right = LuaScriptMgr.GetLuaObject(L, 2) as UnityEngine.Object;
-		bool flag = left == right;
-		LuaScriptMgr.Push(L, flag);
+		bool o = left == right;
+		LuaScriptMgr.Push(L, o);
 		return 1;
 	}
 

@@ -41,7 +41,7 @@ public class NetworkManagerWrap
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int GetClassType(IntPtr L)
 	{
-		LuaScriptMgr.Push(L, NetworkManagerWrap.classType);
+		LuaScriptMgr.Push(L, classType);
 		return 1;
 	}
 
@@ -93,8 +93,8 @@ public class NetworkManagerWrap
 	{
 		LuaScriptMgr.CheckArgsCount(L, 2);
 		NetworkManager networkManager = (NetworkManager)LuaScriptMgr.GetUnityObjectSelf(L, 1, "NetworkManager");
-		string luaString = LuaScriptMgr.GetLuaString(L, 2);
-		networkManager.HttpGet(luaString);
+		string url = LuaScriptMgr.GetLuaString(L, 2);
+		networkManager.HttpGet(url);
 		return 0;
 	}
 
@@ -103,8 +103,8 @@ public class NetworkManagerWrap
 	{
 		LuaScriptMgr.CheckArgsCount(L, 2);
 		NetworkManager networkManager = (NetworkManager)LuaScriptMgr.GetUnityObjectSelf(L, 1, "NetworkManager");
-		string luaString = LuaScriptMgr.GetLuaString(L, 2);
-		networkManager.HttpGetEx(luaString);
+		string url = LuaScriptMgr.GetLuaString(L, 2);
+		networkManager.HttpGetEx(url);
 		return 0;
 	}
 
@@ -142,8 +142,8 @@ public class NetworkManagerWrap
 		LuaScriptMgr.CheckArgsCount(L, 2);
 		UnityEngine.Object left = LuaScriptMgr.GetLuaObject(L, 1) as UnityEngine.Object;
 		UnityEngine.Object right = LuaScriptMgr.GetLuaObject(L, 2) as UnityEngine.Object;
-		bool flag = left == right;
-		LuaScriptMgr.Push(L, flag);
+		bool o = left == right;
+		LuaScriptMgr.Push(L, o);
 		return 1;
 	}
 

@@ -36,7 +36,7 @@ public class ShowPingWrap
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int GetClassType(IntPtr L)
 	{
-		LuaScriptMgr.Push(L, ShowPingWrap.classType);
+		LuaScriptMgr.Push(L, classType);
 		return 1;
 	}
 

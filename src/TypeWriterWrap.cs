@@ -41,7 +41,7 @@ public class TypeWriterWrap
 	[MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
 	private static int GetClassType(System.IntPtr L)
 	{
-		LuaScriptMgr.Push(L, TypeWriterWrap.classType);
+		LuaScriptMgr.Push(L, classType);
 		return 1;
 	}
 

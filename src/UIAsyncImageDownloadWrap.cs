@@ -31,7 +31,7 @@ public class UIAsyncImageDownloadWrap
 	[MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
 	private static int GetClassType(System.IntPtr L)
 	{
-		LuaScriptMgr.Push(L, UIAsyncImageDownloadWrap.classType);
+		LuaScriptMgr.Push(L, classType);
 		return 1;
 	}
 

@@ -233,11 +233,11 @@ public class UIInputFieldWrap
 		LuaScriptMgr.CheckArgsCount(L, 4);
 		UIInputField obj = (UIInputField)LuaScriptMgr.GetUnityObjectSelf(L, 1, "UIInputField");
 		string str = LuaScriptMgr.GetLuaString(L, 2);
-		int num = (int)LuaScriptMgr.GetNumber(L, 3);
+		int arg1 = (int)LuaScriptMgr.GetNumber(L, 3);
 		// Lua passes the character as a number, so it goes through ushort to become one UTF-16
 		// code unit; 65 becomes 'A'.
 		char arg2 = (char)(ushort)LuaScriptMgr.GetNumber(L, 4);
-		char o = obj.ValidateInput(str, num, arg2);
+		char o = obj.ValidateInput(str, arg1, arg2);
 		LuaScriptMgr.Push(L, o);
 		return 1;
 	}
