@@ -7,23 +7,23 @@ public class ShowPingWrap
 {
 	public static void Register(IntPtr L)
 	{
-		LuaMethod[] array = new LuaMethod[]
+		LuaMethod[] regs = new LuaMethod[]
 		{
-			new LuaMethod("Begin", new LuaCSFunction(ShowPingWrap.Begin)),
-			new LuaMethod("Pause", new LuaCSFunction(ShowPingWrap.Pause)),
-			new LuaMethod("Response", new LuaCSFunction(ShowPingWrap.Response)),
-			new LuaMethod("New", new LuaCSFunction(ShowPingWrap._CreateShowPing)),
-			new LuaMethod("GetClassType", new LuaCSFunction(ShowPingWrap.GetClassType)),
-			new LuaMethod("__eq", new LuaCSFunction(ShowPingWrap.Lua_Eq))
+			new LuaMethod("Begin", Begin),
+			new LuaMethod("Pause", Pause),
+			new LuaMethod("Response", Response),
+			new LuaMethod("New", _CreateShowPing),
+			new LuaMethod("GetClassType", GetClassType),
+			new LuaMethod("__eq", Lua_Eq)
 		};
-		LuaField[] array2 = new LuaField[]
+		LuaField[] fields = new LuaField[]
 		{
-			new LuaField("loopSec", new LuaCSFunction(ShowPingWrap.get_loopSec), new LuaCSFunction(ShowPingWrap.set_loopSec)),
-			new LuaField("m_stateImage", new LuaCSFunction(ShowPingWrap.get_m_stateImage), new LuaCSFunction(ShowPingWrap.set_m_stateImage))
+			new LuaField("loopSec", get_loopSec, set_loopSec),
+			new LuaField("m_stateImage", get_m_stateImage, set_m_stateImage)
 		};
 		// MonoBehaviour is given as the base so inherited members resolve through its
 		// registration.
-		LuaScriptMgr.RegisterLib(L, "ShowPing", typeof(ShowPing), array, array2, typeof(MonoBehaviour));
+		LuaScriptMgr.RegisterLib(L, "ShowPing", typeof(ShowPing), regs, fields, typeof(MonoBehaviour));
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
@@ -43,14 +43,12 @@ public class ShowPingWrap
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int get_loopSec(IntPtr L)
 	{
-		object luaObject = LuaScriptMgr.GetLuaObject(L, 1);
-		ShowPing showPing = (ShowPing)luaObject;
+		ShowPing showPing = (ShowPing)LuaScriptMgr.GetLuaObject(L, 1);
 		if (showPing == null)
 		{
-			LuaTypes luaTypes = LuaDLL.lua_type(L, 1);
 			// A table here means the script indexed a plain table rather than a ShowPing, so the
 			// member name is reported as unknown.
-			if (luaTypes == LuaTypes.LUA_TTABLE)
+			if (LuaDLL.lua_type(L, 1) == LuaTypes.LUA_TTABLE)
 			{
 				// luaL_error raises a Lua error and does not return, so the dereference below only
 				// runs with a non-null instance.
@@ -68,12 +66,10 @@ public class ShowPingWrap
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int get_m_stateImage(IntPtr L)
 	{
-		object luaObject = LuaScriptMgr.GetLuaObject(L, 1);
-		ShowPing showPing = (ShowPing)luaObject;
+		ShowPing showPing = (ShowPing)LuaScriptMgr.GetLuaObject(L, 1);
 		if (showPing == null)
 		{
-			LuaTypes luaTypes = LuaDLL.lua_type(L, 1);
-			if (luaTypes == LuaTypes.LUA_TTABLE)
+			if (LuaDLL.lua_type(L, 1) == LuaTypes.LUA_TTABLE)
 			{
 				LuaDLL.luaL_error(L, "unknown member name m_stateImage");
 			}
@@ -89,12 +85,10 @@ public class ShowPingWrap
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int set_loopSec(IntPtr L)
 	{
-		object luaObject = LuaScriptMgr.GetLuaObject(L, 1);
-		ShowPing showPing = (ShowPing)luaObject;
+		ShowPing showPing = (ShowPing)LuaScriptMgr.GetLuaObject(L, 1);
 		if (showPing == null)
 		{
-			LuaTypes luaTypes = LuaDLL.lua_type(L, 1);
-			if (luaTypes == LuaTypes.LUA_TTABLE)
+			if (LuaDLL.lua_type(L, 1) == LuaTypes.LUA_TTABLE)
 			{
 				LuaDLL.luaL_error(L, "unknown member name loopSec");
 			}
@@ -111,12 +105,10 @@ public class ShowPingWrap
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int set_m_stateImage(IntPtr L)
 	{
-		object luaObject = LuaScriptMgr.GetLuaObject(L, 1);
-		ShowPing showPing = (ShowPing)luaObject;
+		ShowPing showPing = (ShowPing)LuaScriptMgr.GetLuaObject(L, 1);
 		if (showPing == null)
 		{
-			LuaTypes luaTypes = LuaDLL.lua_type(L, 1);
-			if (luaTypes == LuaTypes.LUA_TTABLE)
+			if (LuaDLL.lua_type(L, 1) == LuaTypes.LUA_TTABLE)
 			{
 				LuaDLL.luaL_error(L, "unknown member name m_stateImage");
 			}
@@ -166,10 +158,10 @@ public class ShowPingWrap
 		LuaScriptMgr.CheckArgsCount(L, 2);
 		// Any argument that is not a UnityEngine.Object becomes null, and UnityEngine.Object
 		// equality also treats a destroyed object as equal to null.
-		UnityEngine.Object @object = LuaScriptMgr.GetLuaObject(L, 1) as UnityEngine.Object;
-		UnityEngine.Object object2 = LuaScriptMgr.GetLuaObject(L, 2) as UnityEngine.Object;
-		bool flag = @object == object2;
-		LuaScriptMgr.Push(L, flag);
+		UnityEngine.Object obj1 = LuaScriptMgr.GetLuaObject(L, 1) as UnityEngine.Object;
+		UnityEngine.Object obj2 = LuaScriptMgr.GetLuaObject(L, 2) as UnityEngine.Object;
+		bool o = obj1 == obj2;
+		LuaScriptMgr.Push(L, o);
 		return 1;
 	}
 
