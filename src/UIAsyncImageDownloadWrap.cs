@@ -1,3 +1,4 @@
+using System;
 using LuaInterface;
 
 /// <summary>
@@ -6,30 +7,30 @@ using LuaInterface;
 /// </summary>
 public class UIAsyncImageDownloadWrap
 {
-	public static void Register(System.IntPtr L)
+	public static void Register(IntPtr L)
 	{
 		LuaScriptMgr.RegisterLib(L, "UIAsyncImageDownload", typeof(UIAsyncImageDownload), new LuaMethod[]
 		{
-			new LuaMethod("SetImage", (LuaInterface.LuaCSFunction)UIAsyncImageDownloadWrap.SetImage), 
-			new LuaMethod("SetAsyncImage", (LuaInterface.LuaCSFunction)UIAsyncImageDownloadWrap.SetAsyncImage), 
-			new LuaMethod("New", (LuaInterface.LuaCSFunction)UIAsyncImageDownloadWrap._CreateUIAsyncImageDownload), 
-			new LuaMethod("GetClassType", (LuaInterface.LuaCSFunction)UIAsyncImageDownloadWrap.GetClassType), 
-			new LuaMethod("__eq", (LuaInterface.LuaCSFunction)UIAsyncImageDownloadWrap.Lua_Eq)
+			new LuaMethod("SetImage", SetImage), 
+			new LuaMethod("SetAsyncImage", SetAsyncImage), 
+			new LuaMethod("New", _CreateUIAsyncImageDownload), 
+			new LuaMethod("GetClassType", GetClassType), 
+			new LuaMethod("__eq", Lua_Eq)
 		}, new LuaField[0], typeof(UnityEngine.MonoBehaviour));
 	}
 
 	/// <summary>
 	/// Instances are components, so "New" always raises a Lua error.
 	/// </summary>
-	[MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
-	private static int _CreateUIAsyncImageDownload(System.IntPtr L)
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	private static int _CreateUIAsyncImageDownload(IntPtr L)
 	{
-		LuaInterface.LuaDLL.luaL_error(L, "UIAsyncImageDownload class does not have a constructor function");
+		LuaDLL.luaL_error(L, "UIAsyncImageDownload class does not have a constructor function");
 		return 0;
 	}
 
-	[MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
-	private static int GetClassType(System.IntPtr L)
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	private static int GetClassType(IntPtr L)
 	{
 		LuaScriptMgr.Push(L, classType);
 		return 1;
@@ -38,34 +39,34 @@ public class UIAsyncImageDownloadWrap
 	/// <summary>
 	/// Arguments are self and a file name string. Any other count fails the check.
 	/// </summary>
-	[MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
-	private static int SetImage(System.IntPtr L)
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	private static int SetImage(IntPtr L)
 	{
 		LuaScriptMgr.CheckArgsCount(L, 2);
-		UIAsyncImageDownload uIAsyncImageDownload = (UIAsyncImageDownload)LuaScriptMgr.GetUnityObjectSelf(L, 1, "UIAsyncImageDownload");
-		string fileName = LuaScriptMgr.GetLuaString(L, 2);
-		uIAsyncImageDownload.SetImage(fileName);
+		UIAsyncImageDownload obj = (UIAsyncImageDownload)LuaScriptMgr.GetUnityObjectSelf(L, 1, "UIAsyncImageDownload");
+		string filename = LuaScriptMgr.GetLuaString(L, 2);
+		obj.SetImage(filename);
 		return 0;
 	}
 
 	/// <summary>
-	/// Same arguments as SetImage; only the loading call differs.
+	/// Arguments are self and a URL string; only the loading call differs from SetImage.
 	/// </summary>
-	[MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
-	private static int SetAsyncImage(System.IntPtr L)
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	private static int SetAsyncImage(IntPtr L)
 	{
 		LuaScriptMgr.CheckArgsCount(L, 2);
-		UIAsyncImageDownload uIAsyncImageDownload = (UIAsyncImageDownload)LuaScriptMgr.GetUnityObjectSelf(L, 1, "UIAsyncImageDownload");
-		string fileName = LuaScriptMgr.GetLuaString(L, 2);
-		uIAsyncImageDownload.SetAsyncImage(fileName);
+		UIAsyncImageDownload obj = (UIAsyncImageDownload)LuaScriptMgr.GetUnityObjectSelf(L, 1, "UIAsyncImageDownload");
+		string url = LuaScriptMgr.GetLuaString(L, 2);
+		obj.SetAsyncImage(url);
 		return 0;
 	}
 
 	/// <summary>
 	/// Unity equality rules apply, so a destroyed component compares equal to nil.
 	/// </summary>
-	[MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
-	private static int Lua_Eq(System.IntPtr L)
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	private static int Lua_Eq(IntPtr L)
 	{
 		LuaScriptMgr.CheckArgsCount(L, 2);
 		UnityEngine.Object x = LuaScriptMgr.GetLuaObject(L, 1) as UnityEngine.Object;
@@ -75,5 +76,5 @@ public class UIAsyncImageDownloadWrap
 		return 1;
 	}
 
-	private static System.Type classType = typeof(UIAsyncImageDownload);
+	private static Type classType = typeof(UIAsyncImageDownload);
 }
