@@ -1,3 +1,4 @@
+using System;
 using LuaInterface;
 
 /// <summary>
@@ -6,33 +7,32 @@ using LuaInterface;
 /// </summary>
 public class UITweenSizeDeltaWrap
 {
-	public UITweenSizeDeltaWrap()
-	{}
-
-	public static void Register(System.IntPtr L)
+	public static void Register(IntPtr L)
 	{
 		// Registering with UITween as the base makes the UITween fields and methods reachable on
 		// this type, so they are not listed again here. New is mapped to an error because scripts
 		// cannot construct the component.
-		LuaMethod[] methods = new LuaMethod[]{new LuaMethod("ToInit", ToInit), new LuaMethod("Play", Play), new LuaMethod("New", _CreateUITweenSizeDelta), new LuaMethod("GetClassType", GetClassType), new LuaMethod("__eq", Lua_Eq)};		LuaField[] fields = new LuaField[]{new LuaField("from", get_from, set_from), new LuaField("to", get_to, set_to)};		LuaScriptMgr.RegisterLib(L, "UITweenSizeDelta", typeof(UITweenSizeDelta), methods, fields, typeof(UITween));
+		LuaMethod[] methods = new LuaMethod[]{new LuaMethod("ToInit", ToInit), new LuaMethod("Play", Play), new LuaMethod("New", _CreateUITweenSizeDelta), new LuaMethod("GetClassType", GetClassType), new LuaMethod("__eq", Lua_Eq)};
+		LuaField[] fields = new LuaField[]{new LuaField("from", get_from, set_from), new LuaField("to", get_to, set_to)};
+		LuaScriptMgr.RegisterLib(L, "UITweenSizeDelta", typeof(UITweenSizeDelta), methods, fields, typeof(UITween));
 	}
 
-	[MonoPInvokeCallbackAttribute(typeof(LuaInterface.LuaCSFunction))]
-	private static int _CreateUITweenSizeDelta(System.IntPtr L)
+	[MonoPInvokeCallbackAttribute(typeof(LuaCSFunction))]
+	private static int _CreateUITweenSizeDelta(IntPtr L)
 	{
-		LuaInterface.LuaDLL.luaL_error(L, "UITweenSizeDelta class does not have a constructor function");
+		LuaDLL.luaL_error(L, "UITweenSizeDelta class does not have a constructor function");
 		return 0;
 	}
 
-	[MonoPInvokeCallbackAttribute(typeof(LuaInterface.LuaCSFunction))]
-	static int GetClassType(System.IntPtr L)
+	[MonoPInvokeCallbackAttribute(typeof(LuaCSFunction))]
+	static int GetClassType(IntPtr L)
 	{
 		LuaScriptMgr.Push(L, classType);
 		return 1;
 	}
 
-	[MonoPInvokeCallbackAttribute(typeof(LuaInterface.LuaCSFunction))]
-	static int get_from(System.IntPtr L)
+	[MonoPInvokeCallbackAttribute(typeof(LuaCSFunction))]
+	static int get_from(IntPtr L)
 	{
 		object obj = LuaScriptMgr.GetLuaObject(L, 1);
 		UITweenSizeDelta self = (UITweenSizeDelta)obj;
@@ -41,15 +41,15 @@ public class UITweenSizeDeltaWrap
 		// is reported as an unknown member. Any other value is reported as indexing nil.
 		if (self == null)
 		{
-			LuaInterface.LuaTypes types = LuaInterface.LuaDLL.lua_type(L, 1);
+			LuaTypes types = LuaDLL.lua_type(L, 1);
 
-			if (types == LuaInterface.LuaTypes.LUA_TTABLE)
+			if (types == LuaTypes.LUA_TTABLE)
 			{
-				LuaInterface.LuaDLL.luaL_error(L, "unknown member name from");
+				LuaDLL.luaL_error(L, "unknown member name from");
 			}
 			else
 			{
-				LuaInterface.LuaDLL.luaL_error(L, "attempt to index from on a nil value");
+				LuaDLL.luaL_error(L, "attempt to index from on a nil value");
 			}
 		}
 
@@ -57,23 +57,23 @@ public class UITweenSizeDeltaWrap
 		return 1;
 	}
 
-	[MonoPInvokeCallbackAttribute(typeof(LuaInterface.LuaCSFunction))]
-	static int get_to(System.IntPtr L)
+	[MonoPInvokeCallbackAttribute(typeof(LuaCSFunction))]
+	static int get_to(IntPtr L)
 	{
 		object obj = LuaScriptMgr.GetLuaObject(L, 1);
 		UITweenSizeDelta self = (UITweenSizeDelta)obj;
 
 		if (self == null)
 		{
-			LuaInterface.LuaTypes types = LuaInterface.LuaDLL.lua_type(L, 1);
+			LuaTypes types = LuaDLL.lua_type(L, 1);
 
-			if (types == LuaInterface.LuaTypes.LUA_TTABLE)
+			if (types == LuaTypes.LUA_TTABLE)
 			{
-				LuaInterface.LuaDLL.luaL_error(L, "unknown member name to");
+				LuaDLL.luaL_error(L, "unknown member name to");
 			}
 			else
 			{
-				LuaInterface.LuaDLL.luaL_error(L, "attempt to index to on a nil value");
+				LuaDLL.luaL_error(L, "attempt to index to on a nil value");
 			}
 		}
 
@@ -81,23 +81,23 @@ public class UITweenSizeDeltaWrap
 		return 1;
 	}
 
-	[MonoPInvokeCallbackAttribute(typeof(LuaInterface.LuaCSFunction))]
-	static int set_from(System.IntPtr L)
+	[MonoPInvokeCallbackAttribute(typeof(LuaCSFunction))]
+	static int set_from(IntPtr L)
 	{
 		object obj = LuaScriptMgr.GetLuaObject(L, 1);
 		UITweenSizeDelta self = (UITweenSizeDelta)obj;
 
 		if (self == null)
 		{
-			LuaInterface.LuaTypes types = LuaInterface.LuaDLL.lua_type(L, 1);
+			LuaTypes types = LuaDLL.lua_type(L, 1);
 
-			if (types == LuaInterface.LuaTypes.LUA_TTABLE)
+			if (types == LuaTypes.LUA_TTABLE)
 			{
-				LuaInterface.LuaDLL.luaL_error(L, "unknown member name from");
+				LuaDLL.luaL_error(L, "unknown member name from");
 			}
 			else
 			{
-				LuaInterface.LuaDLL.luaL_error(L, "attempt to index from on a nil value");
+				LuaDLL.luaL_error(L, "attempt to index from on a nil value");
 			}
 		}
 
@@ -106,23 +106,23 @@ public class UITweenSizeDeltaWrap
 		return 0;
 	}
 
-	[MonoPInvokeCallbackAttribute(typeof(LuaInterface.LuaCSFunction))]
-	static int set_to(System.IntPtr L)
+	[MonoPInvokeCallbackAttribute(typeof(LuaCSFunction))]
+	static int set_to(IntPtr L)
 	{
 		object obj = LuaScriptMgr.GetLuaObject(L, 1);
 		UITweenSizeDelta self = (UITweenSizeDelta)obj;
 
 		if (self == null)
 		{
-			LuaInterface.LuaTypes types = LuaInterface.LuaDLL.lua_type(L, 1);
+			LuaTypes types = LuaDLL.lua_type(L, 1);
 
-			if (types == LuaInterface.LuaTypes.LUA_TTABLE)
+			if (types == LuaTypes.LUA_TTABLE)
 			{
-				LuaInterface.LuaDLL.luaL_error(L, "unknown member name to");
+				LuaDLL.luaL_error(L, "unknown member name to");
 			}
 			else
 			{
-				LuaInterface.LuaDLL.luaL_error(L, "attempt to index to on a nil value");
+				LuaDLL.luaL_error(L, "attempt to index to on a nil value");
 			}
 		}
 
@@ -130,8 +130,8 @@ public class UITweenSizeDeltaWrap
 		return 0;
 	}
 
-	[MonoPInvokeCallbackAttribute(typeof(LuaInterface.LuaCSFunction))]
-	static int ToInit(System.IntPtr L)
+	[MonoPInvokeCallbackAttribute(typeof(LuaCSFunction))]
+	static int ToInit(IntPtr L)
 	{
 		// The only argument is the component itself; GetUnityObjectSelf checks it against the type
 		// name given.
@@ -141,8 +141,8 @@ public class UITweenSizeDeltaWrap
 		return 0;
 	}
 
-	[MonoPInvokeCallbackAttribute(typeof(LuaInterface.LuaCSFunction))]
-	static int Play(System.IntPtr L)
+	[MonoPInvokeCallbackAttribute(typeof(LuaCSFunction))]
+	static int Play(IntPtr L)
 	{
 		// Index 1 is the component and index 2 is the boolean passed straight to Play.
 		LuaScriptMgr.CheckArgsCount(L, 2);
@@ -152,8 +152,8 @@ public class UITweenSizeDeltaWrap
 		return 0;
 	}
 
-	[MonoPInvokeCallbackAttribute(typeof(LuaInterface.LuaCSFunction))]
-	static int Lua_Eq(System.IntPtr L)
+	[MonoPInvokeCallbackAttribute(typeof(LuaCSFunction))]
+	static int Lua_Eq(IntPtr L)
 	{
 		LuaScriptMgr.CheckArgsCount(L, 2);
 		// Values that are not UnityEngine.Object become null here, and Unity's == also treats a
@@ -165,5 +165,5 @@ public class UITweenSizeDeltaWrap
 		return 1;
 	}
 
-	private static System.Type classType = typeof(UITweenSizeDelta);
+	private static Type classType = typeof(UITweenSizeDelta);
 }

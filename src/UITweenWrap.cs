@@ -1,3 +1,4 @@
+using System;
 using LuaInterface;
 
 /// <summary>
@@ -6,34 +7,31 @@ using LuaInterface;
 /// </summary>
 public class UITweenWrap
 {
-	public UITweenWrap()
-	{}
-
-	public static void Register(System.IntPtr L)
+	public static void Register(IntPtr L)
 	{
 		// isPlaying is registered with a null setter, so scripts can read it but not assign it.
 		// Only Play and ToInit are exposed to change a tween's state.
 		LuaMethod[] methods = new LuaMethod[]{new LuaMethod("ToInit", ToInit), new LuaMethod("Play", Play), new LuaMethod("IsPlaying", IsPlaying), new LuaMethod("New", _CreateUITween), new LuaMethod("GetClassType", GetClassType), new LuaMethod("__eq", Lua_Eq)};		LuaField[] fields = new LuaField[]{new LuaField("onFinish", get_onFinish, set_onFinish), new LuaField("controlID", get_controlID, set_controlID), new LuaField("uiMod", get_uiMod, set_uiMod), new LuaField("ease", get_ease, set_ease), new LuaField("duration", get_duration, set_duration), new LuaField("loop", get_loop, set_loop), new LuaField("loopType", get_loopType, set_loopType), new LuaField("delay", get_delay, set_delay), new LuaField("playOnEnable", get_playOnEnable, set_playOnEnable), new LuaField("isPlaying", get_isPlaying, null)};		LuaScriptMgr.RegisterLib(L, "UITween", typeof(UITween), methods, fields, typeof(UnityEngine.MonoBehaviour));
 	}
 
-	[MonoPInvokeCallbackAttribute(typeof(LuaInterface.LuaCSFunction))]
-	private static int _CreateUITween(System.IntPtr L)
+	[MonoPInvokeCallbackAttribute(typeof(LuaCSFunction))]
+	private static int _CreateUITween(IntPtr L)
 	{
 		// The component is attached to GameObjects rather than built by scripts, so New only
 		// raises a Lua error.
-		LuaInterface.LuaDLL.luaL_error(L, "UITween class does not have a constructor function");
+		LuaDLL.luaL_error(L, "UITween class does not have a constructor function");
 		return 0;
 	}
 
-	[MonoPInvokeCallbackAttribute(typeof(LuaInterface.LuaCSFunction))]
-	static int GetClassType(System.IntPtr L)
+	[MonoPInvokeCallbackAttribute(typeof(LuaCSFunction))]
+	static int GetClassType(IntPtr L)
 	{
 		LuaScriptMgr.Push(L, classType);
 		return 1;
 	}
 
-	[MonoPInvokeCallbackAttribute(typeof(LuaInterface.LuaCSFunction))]
-	static int get_onFinish(System.IntPtr L)
+	[MonoPInvokeCallbackAttribute(typeof(LuaCSFunction))]
+	static int get_onFinish(IntPtr L)
 	{
 		object obj = LuaScriptMgr.GetLuaObject(L, 1);
 		UITween self = (UITween)obj;
@@ -42,15 +40,15 @@ public class UITweenWrap
 		// name, and any other value means indexing nil.
 		if (self == null)
 		{
-			LuaInterface.LuaTypes types = LuaInterface.LuaDLL.lua_type(L, 1);
+			LuaTypes types = LuaDLL.lua_type(L, 1);
 
-			if (types == LuaInterface.LuaTypes.LUA_TTABLE)
+			if (types == LuaTypes.LUA_TTABLE)
 			{
-				LuaInterface.LuaDLL.luaL_error(L, "unknown member name onFinish");
+				LuaDLL.luaL_error(L, "unknown member name onFinish");
 			}
 			else
 			{
-				LuaInterface.LuaDLL.luaL_error(L, "attempt to index onFinish on a nil value");
+				LuaDLL.luaL_error(L, "attempt to index onFinish on a nil value");
 			}
 		}
 
@@ -60,23 +58,23 @@ public class UITweenWrap
 		return 1;
 	}
 
-	[MonoPInvokeCallbackAttribute(typeof(LuaInterface.LuaCSFunction))]
-	static int get_controlID(System.IntPtr L)
+	[MonoPInvokeCallbackAttribute(typeof(LuaCSFunction))]
+	static int get_controlID(IntPtr L)
 	{
 		object obj = LuaScriptMgr.GetLuaObject(L, 1);
 		UITween self = (UITween)obj;
 
 		if (self == null)
 		{
-			LuaInterface.LuaTypes types = LuaInterface.LuaDLL.lua_type(L, 1);
+			LuaTypes types = LuaDLL.lua_type(L, 1);
 
-			if (types == LuaInterface.LuaTypes.LUA_TTABLE)
+			if (types == LuaTypes.LUA_TTABLE)
 			{
-				LuaInterface.LuaDLL.luaL_error(L, "unknown member name controlID");
+				LuaDLL.luaL_error(L, "unknown member name controlID");
 			}
 			else
 			{
-				LuaInterface.LuaDLL.luaL_error(L, "attempt to index controlID on a nil value");
+				LuaDLL.luaL_error(L, "attempt to index controlID on a nil value");
 			}
 		}
 
@@ -84,23 +82,23 @@ public class UITweenWrap
 		return 1;
 	}
 
-	[MonoPInvokeCallbackAttribute(typeof(LuaInterface.LuaCSFunction))]
-	static int get_uiMod(System.IntPtr L)
+	[MonoPInvokeCallbackAttribute(typeof(LuaCSFunction))]
+	static int get_uiMod(IntPtr L)
 	{
 		object obj = LuaScriptMgr.GetLuaObject(L, 1);
 		UITween self = (UITween)obj;
 
 		if (self == null)
 		{
-			LuaInterface.LuaTypes types = LuaInterface.LuaDLL.lua_type(L, 1);
+			LuaTypes types = LuaDLL.lua_type(L, 1);
 
-			if (types == LuaInterface.LuaTypes.LUA_TTABLE)
+			if (types == LuaTypes.LUA_TTABLE)
 			{
-				LuaInterface.LuaDLL.luaL_error(L, "unknown member name uiMod");
+				LuaDLL.luaL_error(L, "unknown member name uiMod");
 			}
 			else
 			{
-				LuaInterface.LuaDLL.luaL_error(L, "attempt to index uiMod on a nil value");
+				LuaDLL.luaL_error(L, "attempt to index uiMod on a nil value");
 			}
 		}
 
@@ -108,23 +106,23 @@ public class UITweenWrap
 		return 1;
 	}
 
-	[MonoPInvokeCallbackAttribute(typeof(LuaInterface.LuaCSFunction))]
-	static int get_ease(System.IntPtr L)
+	[MonoPInvokeCallbackAttribute(typeof(LuaCSFunction))]
+	static int get_ease(IntPtr L)
 	{
 		object obj = LuaScriptMgr.GetLuaObject(L, 1);
 		UITween self = (UITween)obj;
 
 		if (self == null)
 		{
-			LuaInterface.LuaTypes types = LuaInterface.LuaDLL.lua_type(L, 1);
+			LuaTypes types = LuaDLL.lua_type(L, 1);
 
-			if (types == LuaInterface.LuaTypes.LUA_TTABLE)
+			if (types == LuaTypes.LUA_TTABLE)
 			{
-				LuaInterface.LuaDLL.luaL_error(L, "unknown member name ease");
+				LuaDLL.luaL_error(L, "unknown member name ease");
 			}
 			else
 			{
-				LuaInterface.LuaDLL.luaL_error(L, "attempt to index ease on a nil value");
+				LuaDLL.luaL_error(L, "attempt to index ease on a nil value");
 			}
 		}
 
@@ -132,23 +130,23 @@ public class UITweenWrap
 		return 1;
 	}
 
-	[MonoPInvokeCallbackAttribute(typeof(LuaInterface.LuaCSFunction))]
-	static int get_duration(System.IntPtr L)
+	[MonoPInvokeCallbackAttribute(typeof(LuaCSFunction))]
+	static int get_duration(IntPtr L)
 	{
 		object obj = LuaScriptMgr.GetLuaObject(L, 1);
 		UITween self = (UITween)obj;
 
 		if (self == null)
 		{
-			LuaInterface.LuaTypes types = LuaInterface.LuaDLL.lua_type(L, 1);
+			LuaTypes types = LuaDLL.lua_type(L, 1);
 
-			if (types == LuaInterface.LuaTypes.LUA_TTABLE)
+			if (types == LuaTypes.LUA_TTABLE)
 			{
-				LuaInterface.LuaDLL.luaL_error(L, "unknown member name duration");
+				LuaDLL.luaL_error(L, "unknown member name duration");
 			}
 			else
 			{
-				LuaInterface.LuaDLL.luaL_error(L, "attempt to index duration on a nil value");
+				LuaDLL.luaL_error(L, "attempt to index duration on a nil value");
 			}
 		}
 
@@ -156,23 +154,23 @@ public class UITweenWrap
 		return 1;
 	}
 
-	[MonoPInvokeCallbackAttribute(typeof(LuaInterface.LuaCSFunction))]
-	static int get_loop(System.IntPtr L)
+	[MonoPInvokeCallbackAttribute(typeof(LuaCSFunction))]
+	static int get_loop(IntPtr L)
 	{
 		object obj = LuaScriptMgr.GetLuaObject(L, 1);
 		UITween self = (UITween)obj;
 
 		if (self == null)
 		{
-			LuaInterface.LuaTypes types = LuaInterface.LuaDLL.lua_type(L, 1);
+			LuaTypes types = LuaDLL.lua_type(L, 1);
 
-			if (types == LuaInterface.LuaTypes.LUA_TTABLE)
+			if (types == LuaTypes.LUA_TTABLE)
 			{
-				LuaInterface.LuaDLL.luaL_error(L, "unknown member name loop");
+				LuaDLL.luaL_error(L, "unknown member name loop");
 			}
 			else
 			{
-				LuaInterface.LuaDLL.luaL_error(L, "attempt to index loop on a nil value");
+				LuaDLL.luaL_error(L, "attempt to index loop on a nil value");
 			}
 		}
 
@@ -180,23 +178,23 @@ public class UITweenWrap
 		return 1;
 	}
 
-	[MonoPInvokeCallbackAttribute(typeof(LuaInterface.LuaCSFunction))]
-	static int get_loopType(System.IntPtr L)
+	[MonoPInvokeCallbackAttribute(typeof(LuaCSFunction))]
+	static int get_loopType(IntPtr L)
 	{
 		object obj = LuaScriptMgr.GetLuaObject(L, 1);
 		UITween self = (UITween)obj;
 
 		if (self == null)
 		{
-			LuaInterface.LuaTypes types = LuaInterface.LuaDLL.lua_type(L, 1);
+			LuaTypes types = LuaDLL.lua_type(L, 1);
 
-			if (types == LuaInterface.LuaTypes.LUA_TTABLE)
+			if (types == LuaTypes.LUA_TTABLE)
 			{
-				LuaInterface.LuaDLL.luaL_error(L, "unknown member name loopType");
+				LuaDLL.luaL_error(L, "unknown member name loopType");
 			}
 			else
 			{
-				LuaInterface.LuaDLL.luaL_error(L, "attempt to index loopType on a nil value");
+				LuaDLL.luaL_error(L, "attempt to index loopType on a nil value");
 			}
 		}
 
@@ -204,23 +202,23 @@ public class UITweenWrap
 		return 1;
 	}
 
-	[MonoPInvokeCallbackAttribute(typeof(LuaInterface.LuaCSFunction))]
-	static int get_delay(System.IntPtr L)
+	[MonoPInvokeCallbackAttribute(typeof(LuaCSFunction))]
+	static int get_delay(IntPtr L)
 	{
 		object obj = LuaScriptMgr.GetLuaObject(L, 1);
 		UITween self = (UITween)obj;
 
 		if (self == null)
 		{
-			LuaInterface.LuaTypes types = LuaInterface.LuaDLL.lua_type(L, 1);
+			LuaTypes types = LuaDLL.lua_type(L, 1);
 
-			if (types == LuaInterface.LuaTypes.LUA_TTABLE)
+			if (types == LuaTypes.LUA_TTABLE)
 			{
-				LuaInterface.LuaDLL.luaL_error(L, "unknown member name delay");
+				LuaDLL.luaL_error(L, "unknown member name delay");
 			}
 			else
 			{
-				LuaInterface.LuaDLL.luaL_error(L, "attempt to index delay on a nil value");
+				LuaDLL.luaL_error(L, "attempt to index delay on a nil value");
 			}
 		}
 
@@ -228,23 +226,23 @@ public class UITweenWrap
 		return 1;
 	}
 
-	[MonoPInvokeCallbackAttribute(typeof(LuaInterface.LuaCSFunction))]
-	static int get_playOnEnable(System.IntPtr L)
+	[MonoPInvokeCallbackAttribute(typeof(LuaCSFunction))]
+	static int get_playOnEnable(IntPtr L)
 	{
 		object obj = LuaScriptMgr.GetLuaObject(L, 1);
 		UITween self = (UITween)obj;
 
 		if (self == null)
 		{
-			LuaInterface.LuaTypes types = LuaInterface.LuaDLL.lua_type(L, 1);
+			LuaTypes types = LuaDLL.lua_type(L, 1);
 
-			if (types == LuaInterface.LuaTypes.LUA_TTABLE)
+			if (types == LuaTypes.LUA_TTABLE)
 			{
-				LuaInterface.LuaDLL.luaL_error(L, "unknown member name playOnEnable");
+				LuaDLL.luaL_error(L, "unknown member name playOnEnable");
 			}
 			else
 			{
-				LuaInterface.LuaDLL.luaL_error(L, "attempt to index playOnEnable on a nil value");
+				LuaDLL.luaL_error(L, "attempt to index playOnEnable on a nil value");
 			}
 		}
 
@@ -252,23 +250,23 @@ public class UITweenWrap
 		return 1;
 	}
 
-	[MonoPInvokeCallbackAttribute(typeof(LuaInterface.LuaCSFunction))]
-	static int get_isPlaying(System.IntPtr L)
+	[MonoPInvokeCallbackAttribute(typeof(LuaCSFunction))]
+	static int get_isPlaying(IntPtr L)
 	{
 		object obj = LuaScriptMgr.GetLuaObject(L, 1);
 		UITween self = (UITween)obj;
 
 		if (self == null)
 		{
-			LuaInterface.LuaTypes types = LuaInterface.LuaDLL.lua_type(L, 1);
+			LuaTypes types = LuaDLL.lua_type(L, 1);
 
-			if (types == LuaInterface.LuaTypes.LUA_TTABLE)
+			if (types == LuaTypes.LUA_TTABLE)
 			{
-				LuaInterface.LuaDLL.luaL_error(L, "unknown member name isPlaying");
+				LuaDLL.luaL_error(L, "unknown member name isPlaying");
 			}
 			else
 			{
-				LuaInterface.LuaDLL.luaL_error(L, "attempt to index isPlaying on a nil value");
+				LuaDLL.luaL_error(L, "attempt to index isPlaying on a nil value");
 			}
 		}
 
@@ -276,31 +274,31 @@ public class UITweenWrap
 		return 1;
 	}
 
-	[MonoPInvokeCallbackAttribute(typeof(LuaInterface.LuaCSFunction))]
-	static int set_onFinish(System.IntPtr L)
+	[MonoPInvokeCallbackAttribute(typeof(LuaCSFunction))]
+	static int set_onFinish(IntPtr L)
 	{
 		object obj = LuaScriptMgr.GetLuaObject(L, 1);
 		UITween self = (UITween)obj;
 
 		if (self == null)
 		{
-			LuaInterface.LuaTypes types = LuaInterface.LuaDLL.lua_type(L, 1);
+			LuaTypes types = LuaDLL.lua_type(L, 1);
 
-			if (types == LuaInterface.LuaTypes.LUA_TTABLE)
+			if (types == LuaTypes.LUA_TTABLE)
 			{
-				LuaInterface.LuaDLL.luaL_error(L, "unknown member name onFinish");
+				LuaDLL.luaL_error(L, "unknown member name onFinish");
 			}
 			else
 			{
-				LuaInterface.LuaDLL.luaL_error(L, "attempt to index onFinish on a nil value");
+				LuaDLL.luaL_error(L, "attempt to index onFinish on a nil value");
 			}
 		}
 
 		// Anything other than a Lua function, including nil, goes through GetNetObject and is cast
 		// to UITween.OnFinish.
-		LuaInterface.LuaTypes funcType3 = LuaInterface.LuaDLL.lua_type(L, 3);
+		LuaTypes funcType3 = LuaDLL.lua_type(L, 3);
 
-		if (funcType3 != LuaInterface.LuaTypes.LUA_TFUNCTION)
+		if (funcType3 != LuaTypes.LUA_TFUNCTION)
 		{
 			 self.onFinish = (UITween.OnFinish)LuaScriptMgr.GetNetObject(L, 3, typeof(UITween.OnFinish));
 		}
@@ -308,7 +306,7 @@ public class UITweenWrap
 		{
 			// The Lua function is wrapped rather than stored. Each assignment replaces the
 			// previous handler and is never combined with it.
-			LuaInterface.LuaFunction func = LuaScriptMgr.GetLuaFunction(L, 3);
+			LuaFunction func = LuaScriptMgr.GetLuaFunction(L, 3);
 			// The closure keeps both func and the L of this setter call, and pushes its arguments
 			// onto that state whenever the tween reports finishing.
 			self.onFinish = (arg0, arg1) =>
@@ -327,23 +325,23 @@ public class UITweenWrap
 		return 0;
 	}
 
-	[MonoPInvokeCallbackAttribute(typeof(LuaInterface.LuaCSFunction))]
-	static int set_controlID(System.IntPtr L)
+	[MonoPInvokeCallbackAttribute(typeof(LuaCSFunction))]
+	static int set_controlID(IntPtr L)
 	{
 		object obj = LuaScriptMgr.GetLuaObject(L, 1);
 		UITween self = (UITween)obj;
 
 		if (self == null)
 		{
-			LuaInterface.LuaTypes types = LuaInterface.LuaDLL.lua_type(L, 1);
+			LuaTypes types = LuaDLL.lua_type(L, 1);
 
-			if (types == LuaInterface.LuaTypes.LUA_TTABLE)
+			if (types == LuaTypes.LUA_TTABLE)
 			{
-				LuaInterface.LuaDLL.luaL_error(L, "unknown member name controlID");
+				LuaDLL.luaL_error(L, "unknown member name controlID");
 			}
 			else
 			{
-				LuaInterface.LuaDLL.luaL_error(L, "attempt to index controlID on a nil value");
+				LuaDLL.luaL_error(L, "attempt to index controlID on a nil value");
 			}
 		}
 
@@ -353,23 +351,23 @@ public class UITweenWrap
 		return 0;
 	}
 
-	[MonoPInvokeCallbackAttribute(typeof(LuaInterface.LuaCSFunction))]
-	static int set_uiMod(System.IntPtr L)
+	[MonoPInvokeCallbackAttribute(typeof(LuaCSFunction))]
+	static int set_uiMod(IntPtr L)
 	{
 		object obj = LuaScriptMgr.GetLuaObject(L, 1);
 		UITween self = (UITween)obj;
 
 		if (self == null)
 		{
-			LuaInterface.LuaTypes types = LuaInterface.LuaDLL.lua_type(L, 1);
+			LuaTypes types = LuaDLL.lua_type(L, 1);
 
-			if (types == LuaInterface.LuaTypes.LUA_TTABLE)
+			if (types == LuaTypes.LUA_TTABLE)
 			{
-				LuaInterface.LuaDLL.luaL_error(L, "unknown member name uiMod");
+				LuaDLL.luaL_error(L, "unknown member name uiMod");
 			}
 			else
 			{
-				LuaInterface.LuaDLL.luaL_error(L, "attempt to index uiMod on a nil value");
+				LuaDLL.luaL_error(L, "attempt to index uiMod on a nil value");
 			}
 		}
 
@@ -378,23 +376,23 @@ public class UITweenWrap
 		return 0;
 	}
 
-	[MonoPInvokeCallbackAttribute(typeof(LuaInterface.LuaCSFunction))]
-	static int set_ease(System.IntPtr L)
+	[MonoPInvokeCallbackAttribute(typeof(LuaCSFunction))]
+	static int set_ease(IntPtr L)
 	{
 		object obj = LuaScriptMgr.GetLuaObject(L, 1);
 		UITween self = (UITween)obj;
 
 		if (self == null)
 		{
-			LuaInterface.LuaTypes types = LuaInterface.LuaDLL.lua_type(L, 1);
+			LuaTypes types = LuaDLL.lua_type(L, 1);
 
-			if (types == LuaInterface.LuaTypes.LUA_TTABLE)
+			if (types == LuaTypes.LUA_TTABLE)
 			{
-				LuaInterface.LuaDLL.luaL_error(L, "unknown member name ease");
+				LuaDLL.luaL_error(L, "unknown member name ease");
 			}
 			else
 			{
-				LuaInterface.LuaDLL.luaL_error(L, "attempt to index ease on a nil value");
+				LuaDLL.luaL_error(L, "attempt to index ease on a nil value");
 			}
 		}
 
@@ -404,23 +402,23 @@ public class UITweenWrap
 		return 0;
 	}
 
-	[MonoPInvokeCallbackAttribute(typeof(LuaInterface.LuaCSFunction))]
-	static int set_duration(System.IntPtr L)
+	[MonoPInvokeCallbackAttribute(typeof(LuaCSFunction))]
+	static int set_duration(IntPtr L)
 	{
 		object obj = LuaScriptMgr.GetLuaObject(L, 1);
 		UITween self = (UITween)obj;
 
 		if (self == null)
 		{
-			LuaInterface.LuaTypes types = LuaInterface.LuaDLL.lua_type(L, 1);
+			LuaTypes types = LuaDLL.lua_type(L, 1);
 
-			if (types == LuaInterface.LuaTypes.LUA_TTABLE)
+			if (types == LuaTypes.LUA_TTABLE)
 			{
-				LuaInterface.LuaDLL.luaL_error(L, "unknown member name duration");
+				LuaDLL.luaL_error(L, "unknown member name duration");
 			}
 			else
 			{
-				LuaInterface.LuaDLL.luaL_error(L, "attempt to index duration on a nil value");
+				LuaDLL.luaL_error(L, "attempt to index duration on a nil value");
 			}
 		}
 
@@ -429,23 +427,23 @@ public class UITweenWrap
 		return 0;
 	}
 
-	[MonoPInvokeCallbackAttribute(typeof(LuaInterface.LuaCSFunction))]
-	static int set_loop(System.IntPtr L)
+	[MonoPInvokeCallbackAttribute(typeof(LuaCSFunction))]
+	static int set_loop(IntPtr L)
 	{
 		object obj = LuaScriptMgr.GetLuaObject(L, 1);
 		UITween self = (UITween)obj;
 
 		if (self == null)
 		{
-			LuaInterface.LuaTypes types = LuaInterface.LuaDLL.lua_type(L, 1);
+			LuaTypes types = LuaDLL.lua_type(L, 1);
 
-			if (types == LuaInterface.LuaTypes.LUA_TTABLE)
+			if (types == LuaTypes.LUA_TTABLE)
 			{
-				LuaInterface.LuaDLL.luaL_error(L, "unknown member name loop");
+				LuaDLL.luaL_error(L, "unknown member name loop");
 			}
 			else
 			{
-				LuaInterface.LuaDLL.luaL_error(L, "attempt to index loop on a nil value");
+				LuaDLL.luaL_error(L, "attempt to index loop on a nil value");
 			}
 		}
 
@@ -454,23 +452,23 @@ public class UITweenWrap
 		return 0;
 	}
 
-	[MonoPInvokeCallbackAttribute(typeof(LuaInterface.LuaCSFunction))]
-	static int set_loopType(System.IntPtr L)
+	[MonoPInvokeCallbackAttribute(typeof(LuaCSFunction))]
+	static int set_loopType(IntPtr L)
 	{
 		object obj = LuaScriptMgr.GetLuaObject(L, 1);
 		UITween self = (UITween)obj;
 
 		if (self == null)
 		{
-			LuaInterface.LuaTypes types = LuaInterface.LuaDLL.lua_type(L, 1);
+			LuaTypes types = LuaDLL.lua_type(L, 1);
 
-			if (types == LuaInterface.LuaTypes.LUA_TTABLE)
+			if (types == LuaTypes.LUA_TTABLE)
 			{
-				LuaInterface.LuaDLL.luaL_error(L, "unknown member name loopType");
+				LuaDLL.luaL_error(L, "unknown member name loopType");
 			}
 			else
 			{
-				LuaInterface.LuaDLL.luaL_error(L, "attempt to index loopType on a nil value");
+				LuaDLL.luaL_error(L, "attempt to index loopType on a nil value");
 			}
 		}
 
@@ -478,23 +476,23 @@ public class UITweenWrap
 		return 0;
 	}
 
-	[MonoPInvokeCallbackAttribute(typeof(LuaInterface.LuaCSFunction))]
-	static int set_delay(System.IntPtr L)
+	[MonoPInvokeCallbackAttribute(typeof(LuaCSFunction))]
+	static int set_delay(IntPtr L)
 	{
 		object obj = LuaScriptMgr.GetLuaObject(L, 1);
 		UITween self = (UITween)obj;
 
 		if (self == null)
 		{
-			LuaInterface.LuaTypes types = LuaInterface.LuaDLL.lua_type(L, 1);
+			LuaTypes types = LuaDLL.lua_type(L, 1);
 
-			if (types == LuaInterface.LuaTypes.LUA_TTABLE)
+			if (types == LuaTypes.LUA_TTABLE)
 			{
-				LuaInterface.LuaDLL.luaL_error(L, "unknown member name delay");
+				LuaDLL.luaL_error(L, "unknown member name delay");
 			}
 			else
 			{
-				LuaInterface.LuaDLL.luaL_error(L, "attempt to index delay on a nil value");
+				LuaDLL.luaL_error(L, "attempt to index delay on a nil value");
 			}
 		}
 
@@ -503,23 +501,23 @@ public class UITweenWrap
 		return 0;
 	}
 
-	[MonoPInvokeCallbackAttribute(typeof(LuaInterface.LuaCSFunction))]
-	static int set_playOnEnable(System.IntPtr L)
+	[MonoPInvokeCallbackAttribute(typeof(LuaCSFunction))]
+	static int set_playOnEnable(IntPtr L)
 	{
 		object obj = LuaScriptMgr.GetLuaObject(L, 1);
 		UITween self = (UITween)obj;
 
 		if (self == null)
 		{
-			LuaInterface.LuaTypes types = LuaInterface.LuaDLL.lua_type(L, 1);
+			LuaTypes types = LuaDLL.lua_type(L, 1);
 
-			if (types == LuaInterface.LuaTypes.LUA_TTABLE)
+			if (types == LuaTypes.LUA_TTABLE)
 			{
-				LuaInterface.LuaDLL.luaL_error(L, "unknown member name playOnEnable");
+				LuaDLL.luaL_error(L, "unknown member name playOnEnable");
 			}
 			else
 			{
-				LuaInterface.LuaDLL.luaL_error(L, "attempt to index playOnEnable on a nil value");
+				LuaDLL.luaL_error(L, "attempt to index playOnEnable on a nil value");
 			}
 		}
 
@@ -527,8 +525,8 @@ public class UITweenWrap
 		return 0;
 	}
 
-	[MonoPInvokeCallbackAttribute(typeof(LuaInterface.LuaCSFunction))]
-	static int ToInit(System.IntPtr L)
+	[MonoPInvokeCallbackAttribute(typeof(LuaCSFunction))]
+	static int ToInit(IntPtr L)
 	{
 		// The only argument is the component; what ToInit resets is decided inside UITween.
 		LuaScriptMgr.CheckArgsCount(L, 1);
@@ -537,8 +535,8 @@ public class UITweenWrap
 		return 0;
 	}
 
-	[MonoPInvokeCallbackAttribute(typeof(LuaInterface.LuaCSFunction))]
-	static int Play(System.IntPtr L)
+	[MonoPInvokeCallbackAttribute(typeof(LuaCSFunction))]
+	static int Play(IntPtr L)
 	{
 		// Index 1 is the component and index 2 is the boolean passed straight to Play.
 		LuaScriptMgr.CheckArgsCount(L, 2);
@@ -548,8 +546,8 @@ public class UITweenWrap
 		return 0;
 	}
 
-	[MonoPInvokeCallbackAttribute(typeof(LuaInterface.LuaCSFunction))]
-	static int IsPlaying(System.IntPtr L)
+	[MonoPInvokeCallbackAttribute(typeof(LuaCSFunction))]
+	static int IsPlaying(IntPtr L)
 	{
 		LuaScriptMgr.CheckArgsCount(L, 1);
 		UITween self = (UITween)LuaScriptMgr.GetUnityObjectSelf(L, 1, "UITween");
@@ -560,8 +558,8 @@ public class UITweenWrap
 		return 1;
 	}
 
-	[MonoPInvokeCallbackAttribute(typeof(LuaInterface.LuaCSFunction))]
-	static int Lua_Eq(System.IntPtr L)
+	[MonoPInvokeCallbackAttribute(typeof(LuaCSFunction))]
+	static int Lua_Eq(IntPtr L)
 	{
 		LuaScriptMgr.CheckArgsCount(L, 2);
 		UnityEngine.Object obj1 = LuaScriptMgr.GetLuaObject(L, 1) as UnityEngine.Object;
@@ -573,5 +571,5 @@ public class UITweenWrap
 		return 1;
 	}
 
-	private static System.Type classType = typeof(UITween);
+	private static Type classType = typeof(UITween);
 }
