@@ -3,7 +3,7 @@ using LuaInterface;
 
 public class AudioManagerWrap
 {
-	public static void Register(System.IntPtr L)
+	public static void Register(IntPtr L)
 	{
 		LuaMethod[] _regs0 = new LuaMethod[]
 		{
@@ -29,7 +29,7 @@ public class AudioManagerWrap
 	}
 
 	[MonoPInvokeCallbackAttribute(typeof(LuaCSFunction))]
-	static int _CreateAudioManager(System.IntPtr L)
+	static int _CreateAudioManager(IntPtr L)
 	{
 		LuaDLL.luaL_error(L, "AudioManager class does not have a constructor function");
 		return 0;
@@ -38,7 +38,7 @@ public class AudioManagerWrap
 	static Type classType = typeof(AudioManager);
 
 	[MonoPInvokeCallbackAttribute(typeof(LuaCSFunction))]
-	static int GetClassType(System.IntPtr L)
+	static int GetClassType(IntPtr L)
 	{
 		LuaScriptMgr.Push(L, classType);
 		// The return value is the count of results pushed for Lua.
@@ -46,7 +46,7 @@ public class AudioManagerWrap
 	}
 
 	[MonoPInvokeCallbackAttribute(typeof(LuaCSFunction))]
-	static int get_OnSwitchChanged(System.IntPtr L)
+	static int get_OnSwitchChanged(IntPtr L)
 	{
 		// Static event, so no instance argument is read.
 		LuaScriptMgr.Push(L, AudioManager.OnSwitchChanged);
@@ -54,7 +54,7 @@ public class AudioManagerWrap
 	}
 
 	[MonoPInvokeCallbackAttribute(typeof(LuaCSFunction))]
-	static int get_MainVoice(System.IntPtr L)
+	static int get_MainVoice(IntPtr L)
 	{
 		object o = LuaScriptMgr.GetLuaObject(L, 1);
 		AudioManager obj = (AudioManager)o;
@@ -82,7 +82,7 @@ public class AudioManagerWrap
 	}
 
 	[MonoPInvokeCallbackAttribute(typeof(LuaCSFunction))]
-	static int get_AudioSwitches(System.IntPtr L)
+	static int get_AudioSwitches(IntPtr L)
 	{
 		object o = LuaScriptMgr.GetLuaObject(L, 1);
 		AudioManager obj = (AudioManager)o;
@@ -106,7 +106,7 @@ public class AudioManagerWrap
 	}
 
 	[MonoPInvokeCallbackAttribute(typeof(LuaCSFunction))]
-	static int get_AudioRoot(System.IntPtr L)
+	static int get_AudioRoot(IntPtr L)
 	{
 		object o = LuaScriptMgr.GetLuaObject(L, 1);
 		AudioManager obj = (AudioManager)o;
@@ -130,7 +130,7 @@ public class AudioManagerWrap
 	}
 
 	[MonoPInvokeCallbackAttribute(typeof(LuaCSFunction))]
-	static int set_OnSwitchChanged(System.IntPtr L)
+	static int set_OnSwitchChanged(IntPtr L)
 	{
 		// Lua assignment passes (object, key, value), so the new value is at index 3, not 2.
 		LuaTypes funcType = LuaDLL.lua_type(L, 3);
@@ -161,7 +161,7 @@ public class AudioManagerWrap
 	}
 
 	[MonoPInvokeCallbackAttribute(typeof(LuaCSFunction))]
-	static int set_MainVoice(System.IntPtr L)
+	static int set_MainVoice(IntPtr L)
 	{
 		object o = LuaScriptMgr.GetLuaObject(L, 1);
 		AudioManager obj = (AudioManager)o;
@@ -186,7 +186,7 @@ public class AudioManagerWrap
 	}
 
 	[MonoPInvokeCallbackAttribute(typeof(LuaCSFunction))]
-	static int OnDestroy(System.IntPtr L)
+	static int OnDestroy(IntPtr L)
 	{
 		LuaScriptMgr.CheckArgsCount(L, 1);
 		AudioManager obj = (AudioManager)LuaScriptMgr.GetUnityObjectSelf(L, 1, "AudioManager");
@@ -195,7 +195,7 @@ public class AudioManagerWrap
 	}
 
 	[MonoPInvokeCallbackAttribute(typeof(LuaCSFunction))]
-	static int Play(System.IntPtr L)
+	static int Play(IntPtr L)
 	{
 		LuaScriptMgr.CheckArgsCount(L, 2);
 		AudioManager obj = (AudioManager)LuaScriptMgr.GetUnityObjectSelf(L, 1, "AudioManager");
@@ -207,7 +207,7 @@ public class AudioManagerWrap
 	}
 
 	[MonoPInvokeCallbackAttribute(typeof(LuaCSFunction))]
-	static int SetAudioSwitch(System.IntPtr L)
+	static int SetAudioSwitch(IntPtr L)
 	{
 		int count = LuaDLL.lua_gettop(L);
 
@@ -239,7 +239,7 @@ public class AudioManagerWrap
 	}
 
 	[MonoPInvokeCallbackAttribute(typeof(LuaCSFunction))]
-	static int PlayAudio(System.IntPtr L)
+	static int PlayAudio(IntPtr L)
 	{
 		int count = LuaDLL.lua_gettop(L);
 
@@ -273,7 +273,7 @@ public class AudioManagerWrap
 	}
 
 	[MonoPInvokeCallbackAttribute(typeof(LuaCSFunction))]
-	static int GetAudioClip(System.IntPtr L)
+	static int GetAudioClip(IntPtr L)
 	{
 		LuaScriptMgr.CheckArgsCount(L, 2);
 		AudioManager obj = (AudioManager)LuaScriptMgr.GetUnityObjectSelf(L, 1, "AudioManager");
@@ -284,7 +284,7 @@ public class AudioManagerWrap
 	}
 
 	[MonoPInvokeCallbackAttribute(typeof(LuaCSFunction))]
-	static int GetAudioObject(System.IntPtr L)
+	static int GetAudioObject(IntPtr L)
 	{
 		LuaScriptMgr.CheckArgsCount(L, 2);
 		AudioManager obj = (AudioManager)LuaScriptMgr.GetUnityObjectSelf(L, 1, "AudioManager");
@@ -295,7 +295,7 @@ public class AudioManagerWrap
 	}
 
 	[MonoPInvokeCallbackAttribute(typeof(LuaCSFunction))]
-	static int SetChannelVolume(System.IntPtr L)
+	static int SetChannelVolume(IntPtr L)
 	{
 		int count = LuaDLL.lua_gettop(L);
 
@@ -325,7 +325,7 @@ public class AudioManagerWrap
 	}
 
 	[MonoPInvokeCallbackAttribute(typeof(LuaCSFunction))]
-	static int Lua_Eq(System.IntPtr L)
+	static int Lua_Eq(IntPtr L)
 	{
 		LuaScriptMgr.CheckArgsCount(L, 2);
 		UnityEngine.Object arg0 = LuaScriptMgr.GetLuaObject(L, 1) as UnityEngine.Object;

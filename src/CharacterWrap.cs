@@ -665,7 +665,7 @@ public class CharacterWrap
 			obj.TurnTo(arg0);
 			return 0;
 		}
-		else if (count == 2 && LuaScriptMgr.CheckTypes(L, 1, typeof(Character), typeof(LuaInterface.LuaTable)))
+		else if (count == 2 && LuaScriptMgr.CheckTypes(L, 1, typeof(Character), typeof(LuaTable)))
 		{
 			// A Vector3 arrives as a Lua table, which is why the test above checks for LuaTable.
 			Character obj = (Character)LuaScriptMgr.GetUnityObjectSelf(L, 1, "Character");

@@ -38,7 +38,7 @@ public class GameManagerWrap
 		LuaScriptMgr.RegisterLib(L, "GameManager", typeof(GameManager), reg, fields, typeof(MonoBehaviour));
 	}
 
-	[MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int _CreateGameManager(IntPtr L)
 	{
 		// Calling GameManager.New always raises a Lua error. A MonoBehaviour cannot be built with
@@ -47,14 +47,14 @@ public class GameManagerWrap
 		return 0;
 	}
 
-	[MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int GetClassType(IntPtr L)
 	{
 		LuaScriptMgr.Push(L, classType);
 		return 1;
 	}
 
-	[MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int get_uluaMgr(IntPtr L)
 	{
 		GameManager gameManager = (GameManager)LuaScriptMgr.GetLuaObject(L, 1);
@@ -76,7 +76,7 @@ public class GameManagerWrap
 		return 1;
 	}
 
-	[MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int get_isInBackground(IntPtr L)
 	{
 		// isInBackground is static, so no instance is read from the stack and any receiver works.
@@ -84,7 +84,7 @@ public class GameManagerWrap
 		return 1;
 	}
 
-	[MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int get_delayExecute(IntPtr L)
 	{
 		GameManager gameManager = (GameManager)LuaScriptMgr.GetLuaObject(L, 1);
@@ -103,7 +103,7 @@ public class GameManagerWrap
 		return 1;
 	}
 
-	[MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int get_luaCoroutineFunc(IntPtr L)
 	{
 		GameManager gameManager = (GameManager)LuaScriptMgr.GetLuaObject(L, 1);
@@ -122,7 +122,7 @@ public class GameManagerWrap
 		return 1;
 	}
 
-	[MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int set_uluaMgr(IntPtr L)
 	{
 		GameManager gameManager = (GameManager)LuaScriptMgr.GetLuaObject(L, 1);
@@ -142,14 +142,14 @@ public class GameManagerWrap
 		return 0;
 	}
 
-	[MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int set_isInBackground(IntPtr L)
 	{
 		GameManager.isInBackground = LuaScriptMgr.GetBoolean(L, 3);
 		return 0;
 	}
 
-	[MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int set_delayExecute(IntPtr L)
 	{
 		GameManager gameManager = (GameManager)LuaScriptMgr.GetLuaObject(L, 1);
@@ -172,7 +172,7 @@ public class GameManagerWrap
 		}
 		else
 		{
-			LuaInterface.LuaFunction func = LuaScriptMgr.GetLuaFunction(L, 3);
+			LuaFunction func = LuaScriptMgr.GetLuaFunction(L, 3);
 			// The wrapper keeps func and this L. Each call pushes arg0 as the one argument, and
 			// EndPCall restores the stack top, discarding any results.
 			gameManager.delayExecute = delegate(object arg0)
@@ -186,7 +186,7 @@ public class GameManagerWrap
 		return 0;
 	}
 
-	[MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int set_luaCoroutineFunc(IntPtr L)
 	{
 		GameManager gameManager = (GameManager)LuaScriptMgr.GetLuaObject(L, 1);
@@ -207,7 +207,7 @@ public class GameManagerWrap
 		}
 		else
 		{
-			LuaInterface.LuaFunction func = LuaScriptMgr.GetLuaFunction(L, 3);
+			LuaFunction func = LuaScriptMgr.GetLuaFunction(L, 3);
 			gameManager.luaCoroutineFunc = delegate(object arg0)
 			{
 				int oldTop = func.BeginPCall();
@@ -219,7 +219,7 @@ public class GameManagerWrap
 		return 0;
 	}
 
-	[MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int OnInited(IntPtr L)
 	{
 		// The count includes self, so a call with ':' passes 1.
@@ -229,7 +229,7 @@ public class GameManagerWrap
 		return 0;
 	}
 
-	[MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int GameInvoke(IntPtr L)
 	{
 		// Expects self, delay, argument and name, which is 4 slots. The delay arrives as a Lua
@@ -243,7 +243,7 @@ public class GameManagerWrap
 		return 0;
 	}
 
-	[MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int GameInvoke_Stop(IntPtr L)
 	{
 		LuaScriptMgr.CheckArgsCount(L, 2);
@@ -253,7 +253,7 @@ public class GameManagerWrap
 		return 0;
 	}
 
-	[MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int LuaStartCoroutine(IntPtr L)
 	{
 		LuaScriptMgr.CheckArgsCount(L, 2);
@@ -264,7 +264,7 @@ public class GameManagerWrap
 		return 0;
 	}
 
-	[MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int UploadFile(IntPtr L)
 	{
 		LuaScriptMgr.CheckArgsCount(L, 4);
@@ -276,7 +276,7 @@ public class GameManagerWrap
 		return 0;
 	}
 
-	[MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int setDesignContentScale(IntPtr L)
 	{
 		// setDesignContentScale is static and takes no slots, so it must be called with '.' and no
@@ -286,7 +286,7 @@ public class GameManagerWrap
 		return 0;
 	}
 
-	[MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int LatMessage(IntPtr L)
 	{
 		LuaScriptMgr.CheckArgsCount(L, 2);
@@ -296,7 +296,7 @@ public class GameManagerWrap
 		return 0;
 	}
 
-	[MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int InitializeFirebase(IntPtr L)
 	{
 		LuaScriptMgr.CheckArgsCount(L, 1);
@@ -305,7 +305,7 @@ public class GameManagerWrap
 		return 0;
 	}
 
-	[MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int Lua_Eq(IntPtr L)
 	{
 		LuaScriptMgr.CheckArgsCount(L, 2);

@@ -150,7 +150,7 @@ public class LuaDelegateWrap
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
-	static int Lua_Eq(System.IntPtr L)
+	static int Lua_Eq(IntPtr L)
 	{
 		LuaScriptMgr.CheckArgsCount(L, 2);
 		// Values that are not Unity objects become null here. Unity's == also treats a destroyed

@@ -8,7 +8,7 @@ public class ShakeWrap
 	/// its base. "New" maps to a callback that only raises an error, so Lua scripts cannot
 	/// construct a Shake.
 	/// </summary>
-	public static void Register(System.IntPtr L)
+	public static void Register(IntPtr L)
 	{
 		LuaMethod[] regs = new LuaMethod[]
 		{
@@ -33,7 +33,7 @@ public class ShakeWrap
 		LuaScriptMgr.RegisterLib(L, "Shake", typeof(Shake), regs, fields, typeof(UnityEngine.MonoBehaviour));
 	}
 
-	[MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	static int _CreateShake(IntPtr L)
 	{
 		// luaL_error raises a Lua error and does not return normally, so the return below is never
@@ -42,14 +42,14 @@ public class ShakeWrap
 		return 0;
 	}
 
-	[MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	static int GetClassType(IntPtr L)
 	{
 		LuaScriptMgr.Push(L, classType);
 		return 1;
 	}
 
-	[MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	static int get_target(IntPtr L)
 	{
 		object obj = LuaScriptMgr.GetLuaObject(L, 1);
@@ -73,7 +73,7 @@ public class ShakeWrap
 		return 1;
 	}
 
-	[MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	static int get_playOnEnable(IntPtr L)
 	{
 		object obj = LuaScriptMgr.GetLuaObject(L, 1);
@@ -93,7 +93,7 @@ public class ShakeWrap
 		return 1;
 	}
 
-	[MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	static int get_shakeDelay(IntPtr L)
 	{
 		object obj = LuaScriptMgr.GetLuaObject(L, 1);
@@ -113,7 +113,7 @@ public class ShakeWrap
 		return 1;
 	}
 
-	[MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	static int get_shakeStrength(IntPtr L)
 	{
 		object obj = LuaScriptMgr.GetLuaObject(L, 1);
@@ -133,7 +133,7 @@ public class ShakeWrap
 		return 1;
 	}
 
-	[MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	static int get_shakeRate(IntPtr L)
 	{
 		object obj = LuaScriptMgr.GetLuaObject(L, 1);
@@ -153,7 +153,7 @@ public class ShakeWrap
 		return 1;
 	}
 
-	[MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	static int get_shakeTime(IntPtr L)
 	{
 		object obj = LuaScriptMgr.GetLuaObject(L, 1);
@@ -173,7 +173,7 @@ public class ShakeWrap
 		return 1;
 	}
 
-	[MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	static int set_target(IntPtr L)
 	{
 		object obj = LuaScriptMgr.GetLuaObject(L, 1);
@@ -195,7 +195,7 @@ public class ShakeWrap
 		return 0;
 	}
 
-	[MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	static int set_playOnEnable(IntPtr L)
 	{
 		object obj = LuaScriptMgr.GetLuaObject(L, 1);
@@ -215,7 +215,7 @@ public class ShakeWrap
 		return 0;
 	}
 
-	[MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	static int set_shakeDelay(IntPtr L)
 	{
 		object obj = LuaScriptMgr.GetLuaObject(L, 1);
@@ -237,7 +237,7 @@ public class ShakeWrap
 		return 0;
 	}
 
-	[MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	static int set_shakeStrength(IntPtr L)
 	{
 		object obj = LuaScriptMgr.GetLuaObject(L, 1);
@@ -257,7 +257,7 @@ public class ShakeWrap
 		return 0;
 	}
 
-	[MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	static int set_shakeRate(IntPtr L)
 	{
 		object obj = LuaScriptMgr.GetLuaObject(L, 1);
@@ -277,7 +277,7 @@ public class ShakeWrap
 		return 0;
 	}
 
-	[MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	static int set_shakeTime(IntPtr L)
 	{
 		object obj = LuaScriptMgr.GetLuaObject(L, 1);
@@ -297,7 +297,7 @@ public class ShakeWrap
 		return 0;
 	}
 
-	[MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	static int Play(IntPtr L)
 	{
 		// The count includes self, so obj:Play() gives 1 and obj:Play(a, b, c) gives 4. Counts of
@@ -325,7 +325,7 @@ public class ShakeWrap
 		return 0;
 	}
 
-	[MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	static int Stop(IntPtr L)
 	{
 		// Only self is accepted. Any extra argument raises an error.
@@ -335,7 +335,7 @@ public class ShakeWrap
 		return 0;
 	}
 
-	[MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	static int Lua_Eq(IntPtr L)
 	{
 		LuaScriptMgr.CheckArgsCount(L, 2);
@@ -353,5 +353,5 @@ public class ShakeWrap
 	/// <summary>
 	/// Read by GetClassType, which pushes it to Lua as the Shake type.
 	/// </summary>
-	static System.Type classType = typeof(Shake);
+	static Type classType = typeof(Shake);
 }
