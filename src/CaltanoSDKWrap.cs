@@ -58,8 +58,7 @@ public class CaltanoSDKWrap
 	[MonoPInvokeCallbackAttribute(typeof(LuaCSFunction))]
 	static int get_Instance(IntPtr L)
 	{
-		// The instance is pushed as a UnityEngine.Object.
-		LuaScriptMgr.Push(L, (UnityEngine.Object)CaltanoSDK.Instance);
+		LuaScriptMgr.Push(L, CaltanoSDK.Instance);
 		return 1;
 	}
 

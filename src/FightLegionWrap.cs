@@ -152,9 +152,7 @@ public class FightLegionWrap
             }
         }
 
-        // The cast selects the UnityEngine.Object overload of Push, so Lua receives the stage as a
-        // Unity object.
-        LuaScriptMgr.Push(L, (UnityEngine.Object)legion.fightStageRef);
+        LuaScriptMgr.Push(L, legion.fightStageRef);
         return 1;
     }
 
@@ -244,7 +242,7 @@ public class FightLegionWrap
         FightLegion result = FightLegion.Create(level, size);
         // The result goes back through the UnityEngine.Object overload of Push, the same path as
         // every other legion or character returned here.
-        LuaScriptMgr.Push(L, (UnityEngine.Object)result);
+        LuaScriptMgr.Push(L, result);
         return 1;
     }
 
@@ -290,7 +288,7 @@ public class FightLegionWrap
         FightLegion legion = (FightLegion)LuaScriptMgr.GetUnityObjectSelf(L, 1, "FightLegion");
         Vector3 position = LuaScriptMgr.GetVector3(L, 2);
         FightCharacter character = legion.GetNearestFightCharacter(position);
-        LuaScriptMgr.Push(L, (UnityEngine.Object)character);
+        LuaScriptMgr.Push(L, character);
         return 1;
     }
 
@@ -300,7 +298,7 @@ public class FightLegionWrap
         LuaScriptMgr.CheckArgsCount(L, 1);
         FightLegion legion = (FightLegion)LuaScriptMgr.GetUnityObjectSelf(L, 1, "FightLegion");
         FightCharacter character = legion.GetRandomFightCharacter();
-        LuaScriptMgr.Push(L, (UnityEngine.Object)character);
+        LuaScriptMgr.Push(L, character);
         return 1;
     }
 

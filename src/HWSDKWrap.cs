@@ -69,8 +69,7 @@ public class HWSDKWrap
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int get_Instance(IntPtr L)
 	{
-		// The cast picks the Push overload for Unity objects.
-		LuaScriptMgr.Push(L, (UnityEngine.Object)HWSDK.Instance);
+		LuaScriptMgr.Push(L, HWSDK.Instance);
 		return 1;
 	}
 

@@ -133,8 +133,7 @@ public class ResourceManagerWrap
 		LuaScriptMgr.CheckArgsCount(L, 1);
 		string arg0 = LuaScriptMgr.GetLuaString(L, 1);
 		var arg1 = ResourceManager.LoadPrefab(arg0);
-		// The cast selects the UnityEngine.Object overload of Push.
-		LuaScriptMgr.Push(L, (UnityEngine.Object)arg1);
+		LuaScriptMgr.Push(L, arg1);
 		return 1;
 	}
 
@@ -144,7 +143,7 @@ public class ResourceManagerWrap
 		LuaScriptMgr.CheckArgsCount(L, 1);
 		string arg0 = LuaScriptMgr.GetLuaString(L, 1);
 		var arg1 = ResourceManager.LoadSprite(arg0);
-		LuaScriptMgr.Push(L, (UnityEngine.Object)arg1);
+		LuaScriptMgr.Push(L, arg1);
 		return 1;
 	}
 
@@ -154,7 +153,7 @@ public class ResourceManagerWrap
 		LuaScriptMgr.CheckArgsCount(L, 1);
 		string arg0 = LuaScriptMgr.GetLuaString(L, 1);
 		var arg1 = ResourceManager.LoadMaterial(arg0);
-		LuaScriptMgr.Push(L, (UnityEngine.Object)arg1);
+		LuaScriptMgr.Push(L, arg1);
 		return 1;
 	}
 
@@ -176,7 +175,7 @@ public class ResourceManagerWrap
 		string arg0 = LuaScriptMgr.GetLuaString(L, 1);
 		string arg1 = LuaScriptMgr.GetLuaString(L, 2);
 		var arg2 = ResourceManager.LoadCharactorAnime(arg0, arg1);
-		LuaScriptMgr.Push(L, (UnityEngine.Object)arg2);
+		LuaScriptMgr.Push(L, arg2);
 		return 1;
 	}
 

@@ -69,7 +69,7 @@ public class ScenceManagerWrap
 			}
 		}
 
-		LuaScriptMgr.Push(L, (UnityEngine.Object)obj.cityScence);
+		LuaScriptMgr.Push(L, obj.cityScence);
 		return 1;
 	}
 
@@ -93,7 +93,7 @@ public class ScenceManagerWrap
 			}
 		}
 
-		LuaScriptMgr.Push(L, (UnityEngine.Object)obj.worldMapScence);
+		LuaScriptMgr.Push(L, obj.worldMapScence);
 		return 1;
 	}
 

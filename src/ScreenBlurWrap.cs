@@ -62,7 +62,7 @@ public class ScreenBlurWrap
 			}
 		}
 
-		LuaScriptMgr.Push(L, (UnityEngine.Object)obj.BlurBoxShader);
+		LuaScriptMgr.Push(L, obj.BlurBoxShader);
 		return 1;
 	}
 
