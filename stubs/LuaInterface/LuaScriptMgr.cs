@@ -1,6 +1,6 @@
 // Stand-in for the uLua framework's LuaScriptMgr, handed on to KeraLua (Lua 5.4). It owns the Lua
 // state, registers the wraps' bindings (Helpers.lua builds their metatables), and moves values
-// between C# and Lua as ../shared/DESIGN.md says. Objects pushed to Lua are kept for the life of
+// between C# and Lua, a C# object as a userdata. Objects pushed to Lua are kept for the life of
 // the state, so the same object always gives the same userdata.
 using System;
 using System.Collections.Generic;
