@@ -90,7 +90,7 @@ public class GameManagerWrap
 		GameManager gameManager = (GameManager)LuaScriptMgr.GetLuaObject(L, 1);
 		if (gameManager == null)
 		{
-						if (LuaDLL.lua_type(L, 1) == LuaTypes.LUA_TTABLE)
+			if (LuaDLL.lua_type(L, 1) == LuaTypes.LUA_TTABLE)
 			{
 				LuaDLL.luaL_error(L, "unknown member name delayExecute");
 			}
@@ -109,7 +109,7 @@ public class GameManagerWrap
 		GameManager gameManager = (GameManager)LuaScriptMgr.GetLuaObject(L, 1);
 		if (gameManager == null)
 		{
-						if (LuaDLL.lua_type(L, 1) == LuaTypes.LUA_TTABLE)
+			if (LuaDLL.lua_type(L, 1) == LuaTypes.LUA_TTABLE)
 			{
 				LuaDLL.luaL_error(L, "unknown member name luaCoroutineFunc");
 			}
@@ -128,7 +128,7 @@ public class GameManagerWrap
 		GameManager gameManager = (GameManager)LuaScriptMgr.GetLuaObject(L, 1);
 		if (gameManager == null)
 		{
-						if (LuaDLL.lua_type(L, 1) == LuaTypes.LUA_TTABLE)
+			if (LuaDLL.lua_type(L, 1) == LuaTypes.LUA_TTABLE)
 			{
 				LuaDLL.luaL_error(L, "unknown member name uluaMgr");
 			}
@@ -155,7 +155,7 @@ public class GameManagerWrap
 		GameManager gameManager = (GameManager)LuaScriptMgr.GetLuaObject(L, 1);
 		if (gameManager == null)
 		{
-						if (LuaDLL.lua_type(L, 1) == LuaTypes.LUA_TTABLE)
+			if (LuaDLL.lua_type(L, 1) == LuaTypes.LUA_TTABLE)
 			{
 				LuaDLL.luaL_error(L, "unknown member name delayExecute");
 			}
@@ -192,7 +192,7 @@ public class GameManagerWrap
 		GameManager gameManager = (GameManager)LuaScriptMgr.GetLuaObject(L, 1);
 		if (gameManager == null)
 		{
-						if (LuaDLL.lua_type(L, 1) == LuaTypes.LUA_TTABLE)
+			if (LuaDLL.lua_type(L, 1) == LuaTypes.LUA_TTABLE)
 			{
 				LuaDLL.luaL_error(L, "unknown member name luaCoroutineFunc");
 			}
